@@ -1,0 +1,162 @@
+using System;
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+
+namespace platformHero
+{
+    /// <summary>
+    /// Horizontal sliding block that starts moving left; it reverses at solid or platform tiles and
+    /// when it overlaps another block in level.movableTiles.
+    /// </summary>
+    class MovableTile
+    {
+        /// <summary>
+        /// Pause before turning round at a wall, usually about one frame.
+        /// </summary>
+        const float MaxWaitTime = 0.01f;
+        /// <summary>
+        /// In pixels per second, scaled by the frame time.
+        /// </summary>
+        const float MoveSpeed = 120.0f;
+
+        Texture2D texture;
+        Vector2 origin;
+        /// <summary>
+        /// When set, the block stays in place but can still turn round at walls.
+        /// </summary>
+        public bool stop;
+
+       
+        Level level;
+        public Level Level
+        {
+            get { return level; }
+        }
+
+        Vector2 position;
+        public Vector2 Position
+        {
+            get { return position; }
+        }
+        /// <summary>
+        /// This frame's displacement in pixels.
+        /// </summary>
+        public Vector2 velocity;
+        public Vector2 Velocity
+        {
+            get { return velocity; }
+        }
+
+        private FaceDirection direction = FaceDirection.Left;
+        private TileCollision collision;
+   
+        private Rectangle localBounds;
+        public bool PlayerIsOn { get; set; }
+
+        float waitTime;
+
+        public Rectangle BoundingRectangle
+        {
+            get
+            {
+                // Converts the centre position to the top-left corner; the local names are
+                // swapped, but the Rectangle gets (x, y).
+                int top = (int)Math.Round(Position.X - origin.X) + localBounds.X;
+                int left = (int)Math.Round(Position.Y - origin.Y) + localBounds.Y;
+
+                return new Rectangle(top, left, localBounds.Width, localBounds.Height);
+            }
+        }
+
+        public FaceDirection Direction
+        {
+            get { return direction; }
+            set { direction = value; }
+        }
+
+        public TileCollision Collision
+        {
+            get { return collision; }
+            set { collision = value; }
+        }
+
+        public MovableTile(Level level, Vector2 position, TileCollision collision)
+        {
+            this.level = level;
+            this.position = position;
+            this.collision = collision;
+           
+
+            LoadContent();
+        }
+
+        public void LoadContent()
+        {
+            texture = Level.Content.Load<Texture2D>("scene/34");
+            origin = new Vector2(texture.Width / 2.0f, texture.Height / 2.0f);
+            localBounds = new Rectangle(0, 0, texture.Width, texture.Height);
+        }
+
+        public void Update(GameTime gameTime)
+        {
+            
+            float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
+
+            // Column under the leading edge, stepped back one, on the 40×30 px tile grid.
+            int currentX = (int)Math.Floor((Position.X + (localBounds.Width / 2.0f) * (int)direction) / 40.0) - (int)direction;
+            int currentY = (int)Math.Floor(Position.Y / 30.0);
+
+            if (waitTime > 0)
+            {
+                // Clamped at zero so the direction flips only once per wait.
+                waitTime = (float)Math.Max(0.0f, waitTime - gameTime.ElapsedGameTime.TotalSeconds);
+                if (waitTime <= 0.0f)
+                {
+                    direction = (FaceDirection)(-(int)direction);
+                } 
+            }
+            else if (Level.GetCollision(currentX + (int)direction, currentY) == TileCollision.Impassable 
+                || Level.GetCollision(currentX + (int)direction, currentY) == TileCollision.Platform)
+            {
+                velocity = new Vector2(0, 0);
+                waitTime = MaxWaitTime;
+            }
+            else if (stop == false)
+            {
+                velocity = new Vector2((int)direction * MoveSpeed * elapsed, 0);
+                position += velocity;
+            }
+            else // stop
+            {
+                velocity = new Vector2(0, 0);
+            }
+
+            if (level.movableTiles.Count > 0)
+            {
+                // This block is itself in the list; comparing rectangles is what skips it.
+                foreach (MovableTile movable in level.movableTiles)
+                {
+                    if (BoundingRectangle != movable.BoundingRectangle)
+                    {
+                        if (BoundingRectangle.Intersects(movable.BoundingRectangle))
+                        {
+                            direction = (FaceDirection)(-(int)direction);
+                            // Position is not moved here, only velocity for the next step.
+                            velocity = new Vector2((int)direction * MoveSpeed * elapsed, 0);
+                        }
+                    }
+                }
+            }
+
+        }
+
+        public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
+        {
+            spriteBatch.Draw(texture, Position, null, Color.White, 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
+        }
+    }
+}
