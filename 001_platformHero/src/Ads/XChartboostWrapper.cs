@@ -1,6 +1,5 @@
 using System;
 using Com.Chartboost.Sdk;
-using Com.Chartboost.Sdk.Callbacks;
 using Com.Chartboost.Sdk.Model;
 using Com.Google.Ads.Mediation.Chartboost;
 using PH.droid;

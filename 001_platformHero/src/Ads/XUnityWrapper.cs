@@ -1,7 +1,6 @@
 using System;
 using Android.App;
 using Com.Unity3d.Ads;
-using Com.Unity3d.Ads.Metadata;
 using Com.Unity3d.Services.Banners;
 using PRIROVEX.PlayGL;
 using Environment = System.Environment;

@@ -58,12 +58,11 @@ namespace PRIROVEX
             spriteBatch.Draw(
                 sprite.Texture,
                 position,
-                null,
                 sprite.SourceRectangle,
-                origin,
+                color ?? Color.White,
                 rotation,
+                origin,
                 new Vector2(scale, scale),
-                color,
                 spriteEffects,
                 0);
         }

@@ -112,7 +112,7 @@ namespace platformHero
         public void LoadContent(string spriteSet)
         {
             spriteSet = "scene/";
-            texture = Level.Content.Load<Texture2D>("50");
+            texture = Level.Content.Load<Texture2D>(spriteSet + "50");
             origin = new Vector2(texture.Width / 2.0f, texture.Height / 2.0f);      
         }
 

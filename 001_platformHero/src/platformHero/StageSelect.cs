@@ -16,7 +16,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 
 using platformHero.Controls;
-using platformHero.View;
 using PRIROVEX.Peripherals;
 using PRIROVEX.Exts;
 using PRIROVEX.Storage;

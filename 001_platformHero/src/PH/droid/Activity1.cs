@@ -71,14 +71,14 @@ namespace PH.droid
             Ads.AdWrapper.CustomBannerBuild(adView);
 
 
-            game.Run();
-            
-            // The ad networks start only after game.Run.
+            // The ad networks start before game.Run, which on the desktop runs the game until its
+            // window closes.
             XChartBoostWrapper.init(this);
             XUnityWrapper.Init(); // XUnity Initialized Here
             xApplovinWrapper.init();
             Ads.AdWrapper.CreateInterstitialAd(this.ApplicationContext);
 
+            game.Run();
         }
 
         public void InitializeServices()

@@ -469,8 +469,7 @@ namespace PRIROVEX.Storage
         {
             Dictionary<string, string> settings = new Dictionary<string, string>();
 
-            // The existence check uses the domain user store, while reading and writing use the
-            // assembly user store opened below.
+            // The existence check uses the same assembly user store that is read below.
             if (!IsolatedStorageFileExists(SettingFile))
             {
                 return settings;
@@ -571,7 +570,7 @@ namespace PRIROVEX.Storage
 
         private static Boolean IsolatedStorageFileExists(String name)
         {
-            using (IsolatedStorageFile isolatedStorageFile = IsolatedStorageFile.GetUserStoreForDomain())
+            using (IsolatedStorageFile isolatedStorageFile = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null))
             {
                 return isolatedStorageFile.FileExists(name);
             }

@@ -1,0 +1,14 @@
+namespace PH
+{
+    /// <summary>
+    /// The start: hands the launcher activity to the Android stand-in, which runs it as Android
+    /// would (OnCreate, OnStart, OnResume; OnPause, OnStop, OnDestroy once the window closes).
+    /// </summary>
+    public static class Program
+    {
+        public static void Main()
+        {
+            Android.App.AndroidHost.Launch(new PH.droid.Activity1());
+        }
+    }
+}
