@@ -112,12 +112,11 @@ namespace platformHero
             {
                 if (b.alive)
                 {
-                    TimeSpan alive = new TimeSpan();
-                    alive += gameTime.ElapsedGameTime;
-
-                    if (alive >= TimeSpan.FromSeconds(10))
+                    b.timeAlive += gameTime.ElapsedGameTime;
+                    if (b.timeAlive >= TimeSpan.FromSeconds(10))
                     {
                         b.alive = false;
+                        b.timeAlive = TimeSpan.FromSeconds(0);
                     }
                 }
             }

@@ -96,7 +96,7 @@ namespace platformHero
                         ScreenLoader.Load(
                               ScreenManager, true, ControllingPlayer,
                               new MainMenuScreen(),
-                              new StageSelect(1)
+                              new StageSelect(0)
                               );
                     else
                         ExitScreen();
@@ -135,7 +135,7 @@ namespace platformHero
                                     ScreenLoader.Load(
                                           ScreenManager, true, ControllingPlayer,
                                           new MainMenuScreen(),
-                                          new StageSelect(1)
+                                          new StageSelect(0)
                                           );
                                 else
                                     ExitScreen();

@@ -157,11 +157,10 @@ namespace platformHero
             else if (levelIndex > 49 && levelIndex <= 59)      // if in world 6
             {
 
-                // Levels 50 to 59 lead to the same stage select index as 40 to 49.
                 ScreenLoader.Load(
                     ScreenManager, true, ControllingPlayer,
                     new MainMenuScreen(),
-                     new StageSelect(4)
+                     new StageSelect(5)
                     );
             }
             else if (levelIndex > 59 && levelIndex <= 69)      // if in world 7
@@ -170,7 +169,7 @@ namespace platformHero
                 ScreenLoader.Load(
                     ScreenManager, true, ControllingPlayer,
                     new MainMenuScreen(),
-                     new StageSelect(5)
+                     new StageSelect(6)
                     );
             }
             else if (levelIndex ==100)      // bonus world

@@ -53,7 +53,7 @@ namespace platformHero
                 ScreenLoader.Load(
                     ScreenManager, true, ControllingPlayer,
                     new MainMenuScreen(),
-                     new StageSelect(1)
+                     new StageSelect(0)
                    );
             }
 
@@ -68,7 +68,7 @@ namespace platformHero
                     ScreenLoader.Load(
                         ScreenManager, true, ControllingPlayer,
                         new MainMenuScreen(),
-                         new StageSelect(1)
+                         new StageSelect(0)
                        );
                     return;
                 }

@@ -44,8 +44,8 @@ namespace platformHero
             TransitionOnTime = TimeSpan.FromSeconds(0.0);
             TransitionOffTime = TimeSpan.FromSeconds(0.0);
             // levelIndex is the index before the stage's first level: -1 for stage 1, then 9, 19,
-            // ... 69 for stages 2 to 8. The back handling below maps each of these to StageSelect
-            // with that stage number.
+            // ... 69 for stages 2 to 8. The back handling below maps each of these to the stage's
+            // StageSelect page, which counts from 0.
             this.levelIndex = levelIndex;
             if (levelIndex < 9)
             {
@@ -146,36 +146,36 @@ namespace platformHero
                         }
                         else
                         {
-                            ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(1));
+                            ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(0));
                         }
                     }
                     if (levelIndex == 9)
                     {
-                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(2));
+                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(1));
                     }
                     if (levelIndex == 19)
                     {
-                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(3));
+                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(2));
                     }
                     if (levelIndex == 29)
                     {
-                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(4));
+                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(3));
                     }
                     if (levelIndex == 39)
                     {
-                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(5));
+                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(4));
                     }
                     if (levelIndex == 49)
                     {
-                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(6));
+                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(5));
                     }
                     if (levelIndex == 59)
                     {
-                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(7));
+                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(6));
                     }
                     if (levelIndex == 69)
                     {
-                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(8));
+                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(7));
                     }
 
                 }
@@ -199,36 +199,36 @@ namespace platformHero
                                     {
                             
 
-                                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(1));
+                                        ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(0));
                                     }
                                 }
                                 if (levelIndex == 9)
                                 {
-                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(2));
+                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(1));
                                 }
                                 if (levelIndex == 19)
                                 {
-                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(3));
+                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(2));
                                 }
                                 if (levelIndex == 29)
                                 {
-                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(4));
+                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(3));
                                 }
                                 if (levelIndex == 39)
                                 {
-                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(5));
+                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(4));
                                 }
                                 if (levelIndex == 49)
                                 {
-                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(6));
+                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(5));
                                 }
                                 if (levelIndex == 59)
                                 {
-                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(7));
+                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(6));
                                 }
                                 if (levelIndex == 69)
                                 {
-                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(8));
+                                    ScreenLoader.Load(ScreenManager, true, ControllingPlayer, new MainMenuScreen(), new StageSelect(7));
                                 }
                             }
 

@@ -81,7 +81,7 @@ namespace platformHero
             double t = gameTime.ElapsedGameTime.TotalSeconds;
 
             onTimer = onTimer - gameTime.ElapsedGameTime;
-            if (onTimer <= TimeSpan.FromSeconds(1.4) && onTimer <= TimeSpan.FromSeconds(1.5))
+            if (onTimer >= TimeSpan.FromSeconds(1.4) && onTimer <= TimeSpan.FromSeconds(1.5))
             {
                 AudioManager.PlaySound("laser");
             }

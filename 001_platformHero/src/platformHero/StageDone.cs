@@ -242,7 +242,8 @@ namespace platformHero
                        true,
                        ControllingPlayer,
                        new MainMenuScreen(),
-                       new StageSelect(7));
+                       new StageSelect(7),
+                       new EndingScreen());
             }
 
         }
@@ -412,7 +413,8 @@ namespace platformHero
                        true,
                        ControllingPlayer,
                        new MainMenuScreen(),
-                       new StageSelect(7));
+                       new StageSelect(7),
+                       new EndingScreen());
             }
         }
 
