@@ -8,8 +8,8 @@ namespace PRIROVEX.Peripherals
     /// </summary>
     public class KeyInput
     {
-        public KeyboardState CurrentKeyState { get; private set; }
-        public KeyboardState PreviousKeyState { get; private set; }
+        public KeyboardState CurrentKeyState { get; internal set; }
+        public KeyboardState PreviousKeyState { get; internal set; }
 
         public void Update()
         {

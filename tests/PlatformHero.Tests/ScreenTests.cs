@@ -1,0 +1,127 @@
+using System;
+using System.Linq;
+using Microsoft.Xna.Framework.Input;
+using platformHero;
+using platformHero.Controls;
+
+namespace PlatformHero.Tests
+{
+    [Collection("game")]
+    public class ScreenTests
+    {
+        readonly GameFixture fixture;
+        public ScreenTests(GameFixture fixture) { this.fixture = fixture; }
+
+        /// <summary>Hands the screen one frame in which the key has just gone down.</summary>
+        static void Press(GameScreen screen, Keys key)
+        {
+            var input = new InputHelper();
+            input.KbInput.CurrentKeyState = new KeyboardState(key);
+            screen.HandleInput(input);
+        }
+
+        GameScreen[] LoadedAfter(Action action)
+        {
+            action();
+            fixture.FramesUntil(() => !fixture.Screens.GetScreens().Any(s => s.GetType().Name == "ScreenLoader"), 200);
+            return fixture.Screens.GetScreens();
+        }
+
+        [Fact]
+        public void StageSelectStartsTheTutorialTheLevelListOrTheFirstLevelBySavedState()
+        {
+            GameFixture.ResetSave();
+            var select = new StageSelect(0);
+            fixture.Show(new MainMenuScreen(), select);
+            var screens = LoadedAfter(() => Press(select, Keys.Enter));
+            Assert.Equal(new[] { typeof(GameplayScreen), typeof(GetReadyScreen), typeof(ControlsScreen) }, screens.Select(s => s.GetType()));
+
+            DataStore.SetFirstPlay(false);
+            select = new StageSelect(0);
+            fixture.Show(select);
+            screens = LoadedAfter(() => Press(select, Keys.Enter));
+            Assert.Equal(new[] { typeof(GameplayScreen), typeof(GetReadyScreen) }, screens.Select(s => s.GetType()));
+
+            DataStore.UnlockLevel(1);
+            select = new StageSelect(0);
+            fixture.Show(select);
+            screens = LoadedAfter(() => Press(select, Keys.Enter));
+            Assert.Equal(new[] { typeof(StageSelect), typeof(LevelSelect) }, screens.Select(s => s.GetType()));
+        }
+
+        [Fact]
+        public void ALockedWorldAndALockedLevelCannotStart()
+        {
+            GameFixture.ResetSave();
+            DataStore.SetFirstPlay(false);
+            var select = new StageSelect(1);
+            fixture.Show(select);
+            Assert.Equal(1, PageFlipControl.tracker.CurrentPage);
+            Press(select, Keys.Enter);
+            fixture.Frames(3);
+            Assert.Same(select, Assert.Single(fixture.Screens.GetScreens()));
+
+            DataStore.UnlockLevel(10);
+            var list = new LevelSelect(10, 9);
+            fixture.Show(list);
+            list.menuEntries[1].OnSelectEntry(PlayerIndex.One);
+            fixture.Frames(3);
+            Assert.Same(list, Assert.Single(fixture.Screens.GetScreens()));
+            var screens = LoadedAfter(() => list.menuEntries[0].OnSelectEntry(PlayerIndex.One));
+            Assert.Equal(10, Assert.IsType<GameplayScreen>(screens[0]).levelIndex);
+        }
+
+        [Fact]
+        public void PageFlipTurnsWithLeftAndRightWithinTheEightWorlds()
+        {
+            var select = new StageSelect(7);
+            fixture.Show(select);
+            Press(select, Keys.Right);
+            Assert.Equal(7, PageFlipControl.tracker.CurrentPage);
+            Press(select, Keys.Left);
+            Assert.Equal(6, PageFlipControl.tracker.CurrentPage);
+        }
+
+        [Fact]
+        public void QuitConfirmYesGoesToTheWorldsStageSelectAndNoGoesBack()
+        {
+            var play = new GameplayScreen(14);
+            var pause = new PauseMenuScreen(15);
+            var box = new ExitBoxScreen(15);
+            fixture.Show(play, pause, box);
+            box.menuEntries[1].OnSelectEntry(PlayerIndex.One);
+            Assert.Same(pause, fixture.Screens.GetScreens().Last());
+
+            fixture.Screens.AddScreen(box, PlayerIndex.One);
+            var screens = LoadedAfter(() => box.menuEntries[0].OnSelectEntry(PlayerIndex.One));
+            Assert.IsType<MainMenuScreen>(screens[0]);
+            Assert.Equal(1, Assert.IsType<StageSelect>(screens[1]).iCurrent);
+        }
+
+        [Fact]
+        public void StageResultsKeepOnlyAFasterStageTime()
+        {
+            GameFixture.ResetSave();
+            for (int i = 0; i < 10; i++) DataStore.SavelvlTime(i, TimeSpan.FromSeconds(10));
+            fixture.Show(new StageDone(9, TimeSpan.Zero));
+            Assert.Equal(TimeSpan.FromSeconds(100), DataStore.GetStageDt(0));
+            Assert.True(DataStore.isStageCompleted(0));
+
+            for (int i = 0; i < 10; i++) DataStore.SavelvlTime(i, TimeSpan.FromSeconds(20));
+            fixture.Show(new StageDone(9, TimeSpan.Zero));
+            Assert.Equal(TimeSpan.FromSeconds(100), DataStore.GetStageDt(0));
+        }
+
+        [Fact]
+        public void TheLastStagesResultsLeadToTheEndingAndTheFinalScreen()
+        {
+            var done = new StageDone(79, TimeSpan.Zero);
+            fixture.Show(done);
+            var next = done.menuEntries.Last();
+            next.OnSelectEntry(PlayerIndex.One);
+            var screens = LoadedAfter(() => next.OnSelectEntry(PlayerIndex.One));
+            Assert.IsType<EndingScreen>(screens.Last());
+            fixture.FramesUntil(() => fixture.Top<FinalScreen>() != null, 1500);
+        }
+    }
+}
