@@ -2311,7 +2311,7 @@ namespace platformHero {
 
             // The second batch uses the camera translation, so everything below is in world
             // coordinates, including the HUD. PointClamp samples texels without filtering.
-            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, SamplerState.PointClamp, null, RasterizerState.CullNone, null, cameraTransform);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.PointClamp, null, RasterizerState.CullNone, null, cameraTransform);
 
 
             // Background cells are drawn before foreground cells so foreground art lies on top.
