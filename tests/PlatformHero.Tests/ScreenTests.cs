@@ -113,6 +113,19 @@ namespace PlatformHero.Tests
         }
 
         [Fact]
+        public void BackOnTheStageResultsFirstSkipsTheRevealThenReturnsToTheStageSelect()
+        {
+            var done = new StageDone(19, TimeSpan.Zero);
+            fixture.Show(new GameplayScreen(18), done);
+            Press(done, Keys.Escape);
+            fixture.Frames(2);
+            Assert.Same(done, fixture.Top<StageDone>());
+            var screens = LoadedAfter(() => Press(done, Keys.Escape));
+            Assert.IsType<MainMenuScreen>(screens[0]);
+            Assert.Equal(1, Assert.IsType<StageSelect>(screens[1]).iCurrent);
+        }
+
+        [Fact]
         public void TheLastStagesResultsLeadToTheEndingAndTheFinalScreen()
         {
             var done = new StageDone(79, TimeSpan.Zero);

@@ -324,6 +324,14 @@ namespace platformHero
         }
 
         /// <summary>
+        /// Back is handled by saveAndExit alone, so the menu's own cancel does not close the
+        /// results before the reveal is skipped.
+        /// </summary>
+        protected override void OnCancel(PlayerIndex playerIndex)
+        {
+        }
+
+        /// <summary>
         /// Back-button version of the next handler. It follows the same rules: the first press
         /// skips the reveal, and a press after that returns to stage select.
         /// </summary>
