@@ -2,6 +2,7 @@ using System;
 using Ads;
 using PRIROVEX;
 using PRIROVEX.PlayGL;
+using platformHero;
 
 namespace PlatformHero.Tests
 {
@@ -29,6 +30,25 @@ namespace PlatformHero.Tests
                 Printed.By(() => AchievementManager.SharedAchievementManager.UnlockAchievementByEnumString("stage8")));
             Assert.Equal("", Printed.By(() => AchievementManager.SharedAchievementManager.UnlockAchievementByEnumString("stage9")));
             Assert.Equal("", Printed.By(() => LeaderBoardManager.SharedLeaderBoardManager.SubmitLeaderBoardScoreByEnumValue("12", 1)));
+        }
+
+        [Fact]
+        public void AStageClearSubmitsItsTimeAndUnlocksItsAchievementOnlyTheFirstTime()
+        {
+            GameFixture.ResetSave();
+            var helper = new GooglePlayHelper(new PH.droid.Activity1());
+            helper.Initialize();
+            helper.SignIn();
+            for (int i = 0; i < 10; i++) DataStore.SavelvlTime(i, TimeSpan.FromSeconds(10));
+
+            StageDone done = null;
+            string first = Printed.By(() => done = new StageDone(9, TimeSpan.Zero));
+            Assert.Contains("submit score 100000 to YOUR_LEADERBOARD_ID_STAGE1", first);
+            Assert.Contains("unlock achievement YOUR_ACHIEVEMENT_ID_STAGE1", first);
+            Assert.Contains("YOUR_LEADERBOARD_ID_STAGE1", Printed.By(() => done.menuEntries[2].OnSelectEntry(PlayerIndex.One)));
+            Assert.Contains("VIEW_ACHIEVEMENTS", Printed.By(() => done.menuEntries[1].OnSelectEntry(PlayerIndex.One)));
+
+            Assert.DoesNotContain("unlock", Printed.By(() => new StageDone(9, TimeSpan.Zero)));
         }
 
         [Fact]
