@@ -68,7 +68,7 @@ namespace platformHero
                 bool unlocked = DataStore.IsLevelUnlocked(firstLevelIndex + i);
                 spriteBatch.Draw(button, entry.Position, unlocked ? Color.White : Color.Gray);
                 if (!unlocked)
-                    spriteBatch.Draw(lockTexture, entry.Position + new Vector2(button.Width - lockTexture.Width, (button.Height - lockTexture.Height) / 2f), Color.White);
+                    spriteBatch.Draw(lockTexture, new Rectangle((int)entry.Position.X + button.Width - button.Height, (int)entry.Position.Y, button.Height, button.Height), Color.White);
             }
             spriteBatch.End();
 
