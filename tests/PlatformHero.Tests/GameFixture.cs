@@ -20,7 +20,9 @@ namespace PlatformHero.Tests
         public GameFixture()
         {
             ResetSave();
-            Game = new GameStateManagementGame(800, 480);
+            // Sized as Activity1 sizes it, from the display the device reports.
+            var metrics = new PH.droid.Activity1().Resources.DisplayMetrics;
+            Game = new GameStateManagementGame(metrics.WidthPixels, metrics.HeightPixels);
             Game.RunOneFrame();
             Screens = Game.Components.OfType<ScreenManager>().Single();
             FirstScreens = Screens.GetScreens();
