@@ -2,6 +2,8 @@
 // Android system that starts the launcher activity and drives its lifecycle.
 using System;
 using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 
 namespace Microsoft.Xna.Framework
@@ -9,6 +11,12 @@ namespace Microsoft.Xna.Framework
     public class AndroidGameActivity : Android.App.Activity
     {
         internal static AndroidGameActivity Current;
+
+        /// <summary>The game that is running, which MonoGame keeps to itself.</summary>
+        internal static Game RunningGame
+        {
+            get { return typeof(Game).GetProperty("Instance", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Game; }
+        }
 
         protected internal override void OnCreate(Android.OS.Bundle savedInstanceState)
         {
@@ -20,8 +28,7 @@ namespace Microsoft.Xna.Framework
         public override void FinishAffinity()
         {
             base.FinishAffinity();
-            var running = typeof(Game).GetProperty("Instance", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Game;
-            running?.Exit();
+            RunningGame?.Exit();
         }
     }
 
@@ -45,6 +52,35 @@ namespace Android.App
         {
             TouchPanel.EnableMouseTouchPoint = true;
             TouchPanel.EnableMouseGestures = true;
+            var game = AndroidGameActivity.RunningGame;
+            game?.Components.Add(new MouseFinger(game));
+        }
+
+        /// <summary>
+        /// DesktopGL hands no mouse press to the touch panel; this does, each frame before the
+        /// game reads its input, as one finger on the window.
+        /// </summary>
+        sealed class MouseFinger : GameComponent
+        {
+            static readonly MethodInfo addEvent = typeof(TouchPanel).GetMethod("AddEvent", BindingFlags.Static | BindingFlags.NonPublic, null,
+                new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2), typeof(bool) }, null);
+            bool down;
+
+            public MouseFinger(Game game) : base(game)
+            {
+                UpdateOrder = -1;
+            }
+
+            public override void Update(GameTime gameTime)
+            {
+                MouseState mouse = Mouse.GetState();
+                bool pressed = mouse.LeftButton == ButtonState.Pressed;
+                if (!pressed && !down)
+                    return;
+                var state = !pressed ? TouchLocationState.Released : down ? TouchLocationState.Moved : TouchLocationState.Pressed;
+                down = pressed;
+                addEvent?.Invoke(null, new object[] { 0, state, new Vector2(mouse.X, mouse.Y), true });
+            }
         }
 
         /// <summary>
