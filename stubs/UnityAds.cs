@@ -1,6 +1,7 @@
 // Stand-in for Unity Ads (UnityAds, UnityBanners, UnityMonetization, UnityServices). There is no
 // ad network here: initializing prints one line and reports the "video" placement ready; Show
-// prints one line and reports the placement started, then finished (Completed).
+// prints one line and reports the placement started, then finished (Completed), then ready again
+// as the SDK caches the next ad.
 using System;
 
 namespace Com.Unity3d.Ads
@@ -32,6 +33,7 @@ namespace Com.Unity3d.Ads
             Console.WriteLine("[unityads] show " + placementId);
             Listener?.OnUnityAdsStart(placementId);
             Listener?.OnUnityAdsFinish(placementId, FinishState.Completed);
+            Listener?.OnUnityAdsReady(placementId);
         }
     }
 }
