@@ -13,7 +13,6 @@ namespace PRIROVEX.PlayGL
     public class GooglePlayHelper : Java.Lang.Object, GoogleApiClient.IConnectionCallbacks, GoogleApiClient.IOnConnectionFailedListener
     {
         const int RC_UNUSED = 5001;
-        const int RC_SIGN_IN = 9001;
 
         public static Activity SharedActivity { get; private set; }
         public static GooglePlayHelper SharedInstance { get; private set; }
