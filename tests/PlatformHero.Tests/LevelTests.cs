@@ -53,6 +53,19 @@ namespace PlatformHero.Tests
         }
 
         [Fact]
+        public void ALevelsBestTimeIsReplacedOnlyByAFasterRun()
+        {
+            GameFixture.ResetSave();
+            DataStore.SavelvlTime(2, TimeSpan.FromMilliseconds(1));
+            var play = new GameplayScreen(1);
+            fixture.Show(play);
+            fixture.Frames(2);
+            CollectAllGems(fixture, () => play.level);
+            fixture.FramesUntil(() => play.levelIndex == 3, 300);
+            Assert.Equal(TimeSpan.FromMilliseconds(1), DataStore.GetlvlDt(2));
+        }
+
+        [Fact]
         public void ClearingTheTenthLevelOfAStageShowsTheStageResults()
         {
             GameFixture.ResetSave();
