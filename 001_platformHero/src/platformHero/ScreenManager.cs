@@ -83,7 +83,7 @@ namespace platformHero
         public override void Draw(GameTime gameTime)
         {
             // Each screen opens its own sprite batch.
-            foreach (GameScreen screen in screens.ToArray())
+            foreach (GameScreen screen in screens)
             {
                 if (screen.ScreenState == ScreenState.Hidden)
                     continue;
