@@ -42,10 +42,10 @@ namespace PRIROVEX.PlayGL
         public void UnlockAchievementByEnumString(string key)
         {
             var helper = GooglePlayHelper.SharedInstance;
-            Achievements achievement;
-            if (helper == null || helper.SignedOut || !Enum.TryParse(key, out achievement) || !Enum.IsDefined(typeof(Achievements), achievement))
+            int achievement = Array.IndexOf(Enum.GetNames(typeof(Achievements)), key);
+            if (helper == null || helper.SignedOut || achievement < 0)
                 return;
-            GamesClass.Achievements.Unlock(helper.Client, achievementIds[(int)achievement]);
+            GamesClass.Achievements.Unlock(helper.Client, achievementIds[achievement]);
         }
     }
 }

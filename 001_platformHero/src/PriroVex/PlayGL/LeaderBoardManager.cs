@@ -41,10 +41,8 @@ namespace PRIROVEX.PlayGL
         /// </summary>
         internal static string GetLeaderBoardId(string key)
         {
-            LeaderBoards board;
-            if (!Enum.TryParse(key, out board) || !Enum.IsDefined(typeof(LeaderBoards), board))
-                return null;
-            return leaderBoardIds[(int)board];
+            int board = Array.IndexOf(Enum.GetNames(typeof(LeaderBoards)), key);
+            return board < 0 ? null : leaderBoardIds[board];
         }
 
         /// <summary>
