@@ -2,7 +2,8 @@ namespace PH
 {
     /// <summary>
     /// The start: hands the launcher activity to the Android stand-in, which runs it as Android
-    /// would (OnCreate, OnStart, OnResume; OnPause, OnStop, OnDestroy once the window closes).
+    /// would (OnCreate; OnStart and OnResume on the game's first frame; OnPause, OnStop, OnDestroy
+    /// once the window closes).
     /// </summary>
     public static class Program
     {

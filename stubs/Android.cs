@@ -29,7 +29,7 @@ namespace Android.App
         protected internal virtual void OnStop() { }
         protected internal virtual void OnDestroy() { }
 
-        public void SetContentView(Android.Views.View view) { AndroidHost.ShowContent(); }
+        public void SetContentView(Android.Views.View view) { AndroidHost.ShowContent(this); }
 
         public void Finish()
         {

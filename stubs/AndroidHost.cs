@@ -47,13 +47,35 @@ namespace Android.App
     /// <summary>What the Android system does for the launcher activity.</summary>
     public static class AndroidHost
     {
-        /// <summary>The game's window is up: the mouse acts as a finger on it.</summary>
-        internal static void ShowContent()
+        /// <summary>
+        /// The game's window is up: the mouse acts as a finger on it, and once the game runs its
+        /// first frame the activity is started and resumed.
+        /// </summary>
+        internal static void ShowContent(Activity activity)
         {
             TouchPanel.EnableMouseTouchPoint = true;
             TouchPanel.EnableMouseGestures = true;
             var game = AndroidGameActivity.RunningGame;
             game?.Components.Add(new MouseFinger(game));
+            game?.Components.Add(new Visible(game, activity));
+        }
+
+        /// <summary>Starts and resumes the activity on the game's first frame, then leaves.</summary>
+        sealed class Visible : GameComponent
+        {
+            readonly Activity activity;
+
+            public Visible(Game game, Activity activity) : base(game)
+            {
+                this.activity = activity;
+            }
+
+            public override void Update(GameTime gameTime)
+            {
+                Game.Components.Remove(this);
+                activity.OnStart();
+                activity.OnResume();
+            }
         }
 
         /// <summary>
@@ -84,14 +106,13 @@ namespace Android.App
         }
 
         /// <summary>
-        /// Creates, starts and resumes the activity; the game's window runs inside OnCreate, and
-        /// once it has closed the activity is paused, stopped and destroyed.
+        /// Creates the activity; the game's window runs inside OnCreate (the activity is started and
+        /// resumed on its first frame), and once it has closed the activity is paused, stopped and
+        /// destroyed.
         /// </summary>
         public static void Launch(Activity activity)
         {
             activity.OnCreate(null);
-            activity.OnStart();
-            activity.OnResume();
             activity.OnPause();
             activity.OnStop();
             activity.OnDestroy();
