@@ -67,8 +67,14 @@ namespace PlatformHero.Tests
             list.menuEntries[1].OnSelectEntry(PlayerIndex.One);
             fixture.Frames(3);
             Assert.Same(list, Assert.Single(fixture.Screens.GetScreens()));
-            var screens = LoadedAfter(() => list.menuEntries[0].OnSelectEntry(PlayerIndex.One));
-            Assert.Equal(10, Assert.IsType<GameplayScreen>(screens[0]).levelIndex);
+            DataStore.UnlockLevel(11);
+            var screens = LoadedAfter(() => list.menuEntries[1].OnSelectEntry(PlayerIndex.One));
+            Assert.Equal(11, Assert.IsType<GameplayScreen>(screens[0]).levelIndex);
+
+            // Back on its get-ready screen returns to the world's page.
+            screens = LoadedAfter(() => Press(Assert.IsType<GetReadyScreen>(screens[1]), Keys.Escape));
+            Assert.IsType<StageSelect>(screens.Last());
+            Assert.Equal(1, PageFlipControl.tracker.CurrentPage);
         }
 
         [Fact]

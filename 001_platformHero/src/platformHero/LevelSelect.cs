@@ -47,14 +47,15 @@ namespace platformHero
         }
 
         /// <summary>
-        /// GameplayScreen and GetReadyScreen take the index before the level to play.
+        /// GameplayScreen takes the index before the level to play, GetReadyScreen the index before
+        /// the stage's first level.
         /// </summary>
         void StartLevel(int levelIndex)
         {
             if (!DataStore.IsLevelUnlocked(levelIndex))
                 return;
             ScreenLoader.Load(ScreenManager, true, ControllingPlayer,
-                new GameplayScreen(levelIndex - 1), new GetReadyScreen(levelIndex - 1));
+                new GameplayScreen(levelIndex - 1), new GetReadyScreen(firstLevelIndex - 1));
         }
 
         public override void Draw(GameTime gameTime)
