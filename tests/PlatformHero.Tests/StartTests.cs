@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
+using System.Threading;
 using platformHero;
 
 namespace PlatformHero.Tests
@@ -27,18 +27,13 @@ namespace PlatformHero.Tests
             var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "PlatformHero.dll")) { RedirectStandardOutput = true };
             start.Environment["SDL_VIDEODRIVER"] = "offscreen";
             start.Environment["ALSOFT_DRIVERS"] = "null";
+            var connected = new ManualResetEventSlim();
             using var program = Process.Start(start);
-            var connected = Task.Run(() =>
-            {
-                string line;
-                while ((line = program.StandardOutput.ReadLine()) != null)
-                    if (line == "[playgames] connect")
-                        return true;
-                return false;
-            });
+            program.OutputDataReceived += (sender, e) => { if (e.Data == "[playgames] connect") connected.Set(); };
+            program.BeginOutputReadLine();
             bool inTime = connected.Wait(TimeSpan.FromSeconds(60));
             Process.GetProcessById(program.Id).Kill();
-            Assert.True(inTime && connected.Result);
+            Assert.True(inTime);
         }
     }
 }
