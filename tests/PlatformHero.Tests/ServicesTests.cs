@@ -85,6 +85,32 @@ namespace PlatformHero.Tests
         }
 
         [Fact]
+        public void InterstitialsReachTheOtherNetworksAndAUnityErrorIsKept()
+        {
+            new GooglePlayHelper(new PH.droid.Activity1());
+            AdWrapper.CreateInterstitialAd(GooglePlayHelper.SharedActivity);
+            XUnityWrapper.CreateIAd();
+            string printed = Printed.By(() => { for (int i = 0; i < 200; i++) AdWrapper.DisplayInterstitialAdvert(); });
+            Assert.Contains("[admob] interstitial show", printed);
+            Assert.Contains("[unityads] show video", printed);
+
+            Com.Unity3d.Ads.UnityAds.Listener.OnUnityAdsError(Com.Unity3d.Ads.UnityAds.UnityAdsError.InternalError, "internal error");
+            Assert.True(XUnityWrapper.hasInterstitialError);
+            Assert.False(XUnityWrapper.hasInterstitial());
+            Com.Unity3d.Ads.UnityAds.Listener.OnUnityAdsError(Com.Unity3d.Ads.UnityAds.UnityAdsError.NotInitialized, null);
+        }
+
+        [Fact]
+        public void ARewardedVideoWatchedToTheEndIsNotSkipped()
+        {
+            GameFixture.ResetSave();
+            new GooglePlayHelper(new PH.droid.Activity1());
+            AdWrapper.CreateRewardAds();
+            Assert.Contains("rewarded show", Printed.By(AdWrapper.ShowRewardAd));
+            Assert.False(AdWrapper.RewardSkipped());
+        }
+
+        [Fact]
         public void ChartboostReadinessGoesThroughTheBindingToTheJavaBridge()
         {
             bool ready = true;

@@ -86,11 +86,13 @@ namespace Ads
         }
 
         /// <summary>
-        /// Replaces the shared InterstitialAd and starts loading it. Load success clears
-        /// hasAdError. Failure sets hasAdError so DisplayGoogleAD knows to rebuild.
+        /// Replaces the shared InterstitialAd and starts loading it; it counts as loaded only once
+        /// the new one has loaded. Load success clears hasAdError. Failure sets hasAdError so
+        /// DisplayGoogleAD knows to rebuild.
         /// </summary>
         public static void CreateInterstitialAd(Context con)
         {
+            interStitalAdvertLoaded = false;
             InterstitialAd = new InterstitialAd(GooglePlayHelper.SharedActivity);
             InterstitialAd.AdUnitId = iAD;
             AdMobListenter adListener = new AdMobListenter();
@@ -134,9 +136,8 @@ namespace Ads
         {
         
 
-            // Each call seeds a new Random with the current millisecond (0–999). Two calls in the
-            // same millisecond get the same seed and therefore the same result.
-            if (new Random(DateTime.Now.Millisecond).Next(2) != 1)
+            // Every draw comes from the one shared Random, so the draws in one call are independent.
+            if (Random.Shared.Next(2) != 1)
                 return;
 
             showOthers();
@@ -144,7 +145,7 @@ namespace Ads
 
         private static void showOthers()
         {
-            if (new Random(DateTime.Now.Millisecond).Next(2) > 0)
+            if (Random.Shared.Next(2) > 0)
             {
                 DisplayGoogleAD();
             }
@@ -183,7 +184,7 @@ namespace Ads
         /// </summary>
         private static void DisplayThirdTierAds()
         {
-            var rnd = new Random(DateTime.Now.Millisecond);
+            var rnd = Random.Shared;
             switch (rnd.Next(2))
             {
                 default:
@@ -363,7 +364,8 @@ namespace Ads
         #region RewardAds
         /// <summary>
         /// Initializes MobileAds, then takes the shared rewarded video instance and registers a new
-        /// listener on it. The error and loaded flags are set to true here but never cleared again.
+        /// listener on it. A load clears the error flag, and a playback start clears the loaded flag
+        /// and the last video's closed and completed flags.
         /// </summary>
         public static void CreateRewardAds()
         {
@@ -377,12 +379,14 @@ namespace Ads
 
             rewardAdlisterner.AdLoaded += () =>
             {
+                rewardAdError = false;
                 rewardAdLoaded = true;
             };
 
             rewardAdlisterner.AdOnPlayBackStarted += () =>
             {
                 rewardVidbegan = true;
+                rewardAdLoaded = rewardClosed = RewardVidCompleted = false;
             };
 
             rewardAdlisterner.AdClosed += () =>
@@ -412,9 +416,8 @@ namespace Ads
         }
 
         /// <summary>
-        /// Relies on the rewardAdLoaded flag. That flag stays true after the first load, so this
-        /// can call Show when nothing is loaded. The overload that takes a level asks the SDK's
-        /// IsLoaded instead.
+        /// Relies on the rewardAdLoaded flag, which a load sets and a playback start clears. The
+        /// overload that takes a level asks the SDK's IsLoaded instead.
         /// </summary>
         public static void ShowRewardAd()
         {
@@ -444,14 +447,13 @@ namespace Ads
         }
 
         /// <summary>
-        /// True only if playback started and the video was later closed. It is also true after a
-        /// completed video, because neither flag is ever reset.
+        /// True only if the last video's playback started and it was closed before it completed.
         /// </summary>
         public static bool RewardSkipped()
         {
             if (rewardVidbegan)
             {
-                if (rewardClosed)
+                if (rewardClosed && !RewardVidCompleted)
                 {
                     return true;
                 }

@@ -43,20 +43,13 @@ namespace Ads
             hasInterstitialError = false;
             var listener = new UnityAdsListener();
 
-            listener.UnityAdsError += delegate(UnityAds.UnityAdsError error, string zoneId)
+            listener.UnityAdsError += delegate(UnityAds.UnityAdsError error, string message)
             {
-                // Only the "video" placement drives the interstitial flags and only
-                // "rewardedVideo" drives AdState. Errors for any other placement id are ignored.
-                if (zoneId.Equals("video"))
-                {
-                    isInterstitialReady = false;
-                    hasInterstitialError = true;
-                }
-
-                if (zoneId.Equals("rewardedVideo"))
-                {
-                    SwitchState(UnityRewardAdState.HasError);
-                }
+                // An error names no placement (its second argument is a message), so it stands
+                // for both the "video" interstitial and the "rewardedVideo" ad.
+                isInterstitialReady = false;
+                hasInterstitialError = true;
+                SwitchState(UnityRewardAdState.HasError);
             };
 
             listener.UnityAdsFinished += delegate(string zone, UnityAds.FinishState finishState)
