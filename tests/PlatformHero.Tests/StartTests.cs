@@ -22,18 +22,25 @@ namespace PlatformHero.Tests
         }
 
         [Fact]
-        public void TheProgramSignsInToPlayGamesWhileItRuns()
+        public void TheProgramShowsOneBannerAndSignsInToPlayGamesWhileItRuns()
         {
             var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "PlatformHero.dll")) { RedirectStandardOutput = true };
             start.Environment["SDL_VIDEODRIVER"] = "offscreen";
             start.Environment["ALSOFT_DRIVERS"] = "null";
             var connected = new ManualResetEventSlim();
+            int banners = 0;
             using var program = Process.Start(start);
-            program.OutputDataReceived += (sender, e) => { if (e.Data == "[playgames] connect") connected.Set(); };
+            program.OutputDataReceived += (sender, e) =>
+            {
+                if (e.Data?.StartsWith("[admob] banner request") == true) Interlocked.Increment(ref banners);
+                if (e.Data == "[playgames] connect") connected.Set();
+            };
             program.BeginOutputReadLine();
             bool inTime = connected.Wait(TimeSpan.FromSeconds(60));
             Process.GetProcessById(program.Id).Kill();
             Assert.True(inTime);
+            // One banner is built, shown, and resumed.
+            Assert.Equal(1, banners);
         }
     }
 }

@@ -67,10 +67,6 @@ namespace PH.droid
             // reapplies them because the system can clear them.
             SetImmersiveMode();
 
-            adView = Ads.AdWrapper.ConstructStandardBanner(this.ApplicationContext, AdSize.SmartBanner);
-            Ads.AdWrapper.CustomBannerBuild(adView);
-
-
             // The ad networks start before game.Run, which on the desktop runs the game until its
             // window closes.
             XChartBoostWrapper.init(this);
