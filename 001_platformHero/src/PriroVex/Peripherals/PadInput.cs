@@ -71,8 +71,7 @@ namespace PRIROVEX.Peripherals
             // Previous state must be copied before the new read, or the edge checks compare a
             // state with itself.
             _lastGamePadState = _currentGamePadState;
-            // Reads PlayerIndex.One regardless of PadIndex.
-            _currentGamePadState = GamePad.GetState(PlayerIndex.One);
+            _currentGamePadState = GamePad.GetState(PadIndex);
 
             oldCursor = _cursor;
 

@@ -52,12 +52,13 @@ namespace PRIROVEX.Peripherals
             // Gestures are drained every frame; reading the queue elsewhere would steal samples
             // from this list.
             _gestures.Clear();
+            CurrentGesture = default;
             while (TouchPanel.IsGestureAvailable)
             {
                 GestureSample gesture = TouchPanel.ReadGesture();
 
-                // Ends as the last gesture read. If the queue is empty, it keeps the previous
-                // frame's value, so Tapped() and the others can stay true across frames.
+                // Ends as the last gesture read this frame; with none, it is the empty sample, so
+                // Tapped() and the others hold for one frame only.
                 CurrentGesture = gesture;
 
                 _gestures.Add(gesture);

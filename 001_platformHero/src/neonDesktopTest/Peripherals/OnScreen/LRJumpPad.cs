@@ -96,21 +96,23 @@ namespace neonDesktopTest.Peripherals.OnScreen
         public static void Update()
         {
             KeyboardState ks = Keyboard.GetState();
-            // Keyboard state is read first; when any touch is present, the touch loop overwrites
-            // these flags.
+            // Keyboard state is read first; each touch on a button then sets its flag too.
             Left = (ks.IsKeyDown(Keys.Left) || ks.IsKeyDown(Keys.A));
             Right = (ks.IsKeyDown(Keys.Right) || ks.IsKeyDown(Keys.D));
             A = (ks.IsKeyDown(Keys.Space) || ks.IsKeyDown(Keys.Enter));
 
-            // Direction is reset every frame, but Jump is only written by touches, so it keeps its
-            // last value when nothing is touched.
+            // Direction and Jump are reset every frame and set again by the touches held now.
             PadState.direction = DirState.None;
+            PadState.Jump = false;
 
             TouchCollection tc = TouchPanel.GetState();
-            // Each touch reassigns all three flags, so the result reflects the last touch in the
-            // collection.
+            // Every held touch adds its button, so one finger can run while another jumps; a
+            // touch that has just been lifted presses nothing.
             foreach (var touchLocation in tc)
             {
+                if (touchLocation.State == TouchLocationState.Released)
+                    continue;
+
                 // Hit bounds are in virtual coordinates, so touches are scaled before testing.
                 Point pos = TouchPortScaler.InputLocationScale(new Point((int)touchLocation.Position.X, (int)touchLocation.Position.Y));
 
@@ -119,29 +121,16 @@ namespace neonDesktopTest.Peripherals.OnScreen
                     Left = true;
                     PadState.direction = DirState.Left;
                 }
-                else
-                {
-                    Left = false;
-                }
 
                 if (rightHitBounds.Contains(pos))
                 {
                     Right = true;
                     PadState.direction = DirState.Right;
                 }
-                else
-                {
-                    Right = false;
-                }
 
                 if (aHitBounds.Contains(pos))
                 {
                     A = true;
-                    PadState.Jump = A;
-                }
-                else
-                {
-                    A = false;
                     PadState.Jump = A;
                 }
             }
