@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
+using neonDesktopTest.Peripherals.OnScreen;
 using platformHero;
 
 namespace PlatformHero.Tests
@@ -88,6 +89,61 @@ namespace PlatformHero.Tests
             Spawn(level);
             var (top, _) = Run(level, 60, Keys.Right);
             Assert.True(top < 378 - 160);
+        }
+
+        [Fact]
+        public void ACannonBulletLivesTenSecondsFromItsOwnShot()
+        {
+            // A wall at column 10 keeps the rotating cannon's aimed shots off the player.
+            using var level = Build(Enumerable.Range(0, 14).Select(y => (10, y, ':')).Append((0, 8, 'a')).Append((15, 3, '6')).ToArray());
+            var field = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var rotating = (Bullet[])typeof(RotatingCannon).GetField("bullets", field).GetValue(level.rotatingCannons[0]);
+            var right = (Bullet[])typeof(CannonRight).GetField("bullets", field).GetValue(level.cannonRights[0]);
+
+            // One bullet already far above the level, flying up; one pooled bullet with time from
+            // an earlier flight.
+            rotating[9].alive = true;
+            rotating[9].position = new Vector2(700, -300);
+            rotating[9].velocity = new Vector2(0, -10);
+            right[0].timeAlive = TimeSpan.FromSeconds(9.8);
+
+            int frames = 0;
+            while (!right[0].alive && frames++ < 300) Run(level, 1);
+            Run(level, 24);
+            Assert.True(right[0].alive);
+            Run(level, 11 * 60);
+            Assert.True(level.Player.IsAlive);
+            Assert.False(rotating[9].alive);
+        }
+
+        /// <summary>Puts a finger event on the touch panel, as the device does.</summary>
+        static void Touch(int id, TouchLocationState state, int x, int y) =>
+            typeof(TouchPanel).GetMethod("AddEvent", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null,
+                new[] { typeof(int), typeof(TouchLocationState), typeof(Vector2), typeof(bool) }, null)
+                .Invoke(null, new object[] { id, state, new Vector2(x, y), false });
+
+        [Fact]
+        public void TheOnScreenPadRunsAndJumpsWithTwoFingersAndForgetsALiftedOne()
+        {
+            // Every finger is lifted before the checks, so a failure leaves no touch behind.
+            (bool, DirState) Pad() { LRJumpPad.Update(); return (LRJumpPad.PadState.Jump, LRJumpPad.PadState.direction); }
+            Touch(1, TouchLocationState.Pressed, 575, 350);
+            Touch(2, TouchLocationState.Pressed, 70, 430);
+            var bothHeld = Pad();
+            Touch(1, TouchLocationState.Released, 575, 350);
+            Touch(2, TouchLocationState.Released, 70, 430);
+            var bothLifted = Pad();
+            Touch(3, TouchLocationState.Pressed, 575, 350);
+            var tapped = Pad();
+            Touch(3, TouchLocationState.Released, 575, 350);
+            var lifted = Pad();
+            var after = Pad();
+
+            Assert.Equal((true, DirState.Left), bothHeld);
+            Assert.Equal((false, DirState.None), bothLifted);
+            Assert.Equal((true, DirState.None), tapped);
+            Assert.Equal((false, DirState.None), lifted);
+            Assert.Equal((false, DirState.None), after);
         }
 
         [Fact]

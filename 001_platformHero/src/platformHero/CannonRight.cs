@@ -159,6 +159,7 @@ namespace platformHero
                 if (!b.alive)
                 {
                     b.alive = true;
+                    b.timeAlive = TimeSpan.Zero;
                     // Places the bullet so its centre sits half a cannon frame left of and above
                     // Position.
                     b.position.X = this.position.X - (cannon.FrameWidth / 2f) - (b.sprite.Width / 2f);

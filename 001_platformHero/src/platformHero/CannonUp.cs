@@ -152,6 +152,7 @@ namespace platformHero
                 if (!b.alive)
                 {
                     b.alive = true;
+                    b.timeAlive = TimeSpan.Zero;
                     // Bullet is centred horizontally on Position.X, with its centre half a cannon
                     // frame above Position.Y.
                     b.position = new Vector2(position.X - b.sprite.Width / 2f, position.Y - this.cannon.FrameHeight / 2f - b.sprite.Height / 2f);

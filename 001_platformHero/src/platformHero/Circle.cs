@@ -40,9 +40,9 @@ namespace platformHero
                  rectangle.Bottom));
             // Squared length avoids a square root and is compared against Radius squared.
             float distance = vector.LengthSquared();
-            // Both tests are strict. A center on or inside the rectangle clamps to itself, gives
-            // zero and returns false, and a gap exactly equal to Radius does not count.
-            return (distance > 0) && (distance < (Radius * Radius));
+            // A center on or inside the rectangle clamps to itself and gives zero, so it counts;
+            // a gap exactly equal to Radius does not.
+            return (distance < (Radius * Radius));
         }
     }
 }

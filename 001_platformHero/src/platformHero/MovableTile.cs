@@ -142,7 +142,8 @@ namespace platformHero
                 {
                     if (BoundingRectangle != movable.BoundingRectangle)
                     {
-                        if (BoundingRectangle.Intersects(movable.BoundingRectangle))
+                        // Only a block ahead turns it, so it is not turned again while they overlap.
+                        if (BoundingRectangle.Intersects(movable.BoundingRectangle) && Math.Sign(movable.BoundingRectangle.Center.X - BoundingRectangle.Center.X) == (int)direction)
                         {
                             direction = (FaceDirection)(-(int)direction);
                             // Position is not moved here, only velocity for the next step.

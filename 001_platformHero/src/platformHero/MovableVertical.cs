@@ -135,12 +135,14 @@ namespace platformHero
                 position += velocity;
             }
 
-            // Only horizontal blocks are checked; other vertical blocks are never compared.
+            // Only horizontal blocks are checked; other vertical blocks are never compared. It turns
+            // only from a block that lies ahead, so it backs away once and is not turned again
+            // while the overlap lasts.
             foreach (MovableTile movable in level.movableTiles)
             {
                 if (BoundingRectangle != movable.BoundingRectangle)
                 {
-                    if (BoundingRectangle.Intersects(movable.BoundingRectangle))
+                    if (BoundingRectangle.Intersects(movable.BoundingRectangle) && Math.Sign(movable.BoundingRectangle.Center.Y - BoundingRectangle.Center.Y) == (int)direction)
                     {
                         direction = (FaceDirection)(-(int)direction);
                         // Sets velocity only; the move happens in the next Update.

@@ -216,10 +216,10 @@ namespace platformHero
             {
                 if (bullet.alive)
                 {
-                    // Compares only this frame's elapsed time with ten seconds, so in normal
-                    // frames bullets are not retired here; they end on hitting the player or a
-                    // solid tile.
-                    if (TimeSpan.Zero + gameTime.ElapsedGameTime >= TimeSpan.FromSeconds(10))
+                    // A bullet that has flown ten seconds is retired, so one that leaves the level
+                    // without hitting anything is freed for the pool.
+                    bullet.timeAlive += gameTime.ElapsedGameTime;
+                    if (bullet.timeAlive >= TimeSpan.FromSeconds(10))
                     {
                         bullet.alive = false;
                     }
@@ -269,6 +269,7 @@ namespace platformHero
                 if (!bullet.alive)
                 {
                     bullet.alive = true;
+                    bullet.timeAlive = TimeSpan.Zero;
                     // Starts the bullet centred on the cannon's pivot.
                     bullet.position = new Vector2(Position.X - bullet.sprite.Width / 2f, Position.Y - bullet.sprite.Height / 2f);
                     // Speed is 10 pixels per update in the barrel's direction, not scaled by
