@@ -22,13 +22,13 @@ namespace PlatformHero.Tests
             return texture;
         }
 
-        Color[] Render(Action<SpriteBatch> draw)
+        Color[] Render(Action<SpriteBatch> draw, SpriteSortMode sort = SpriteSortMode.Deferred)
         {
             using var target = new RenderTarget2D(Device, 8, 8);
             Device.SetRenderTarget(target);
             Device.Clear(Color.Black);
             var batch = new SpriteBatch(Device);
-            batch.Begin();
+            batch.Begin(sort);
             draw(batch);
             batch.End();
             Device.SetRenderTarget(null);
@@ -38,7 +38,7 @@ namespace PlatformHero.Tests
         }
 
         [Fact]
-        public void ASpriteSheetFrameIsFoundByNameAndRenderedAtItsPosition()
+        public void ASpriteSheetFrameIsFoundByNameAndRenderedAtItsPositionAndLayer()
         {
             var sheet = new SpriteSheet();
             sheet.Add("dot", new SpriteFrame(Solid(2, 2), new Rectangle(0, 0, 2, 2), new Vector2(2, 2), Vector2.Zero, false));
@@ -47,6 +47,15 @@ namespace PlatformHero.Tests
             var pixels = Render(batch => new SpriteRender(batch).Draw(sheet.GetSpriteFrame("dot"), new Vector2(3, 4)));
             Assert.Equal(Color.White, pixels[4 * 8 + 3]);
             Assert.Equal(Color.Black, pixels[4 * 8 + 2]);
+
+            // Back to front: the frame on layer 1 lies behind the one on layer 0, though drawn later.
+            pixels = Render(batch =>
+            {
+                var render = new SpriteRender(batch);
+                render.Draw(sheet.GetSpriteFrame("dot"), new Vector2(3, 4), Color.White, layer: 0);
+                render.Draw(sheet.GetSpriteFrame("dot"), new Vector2(3, 4), Color.Red, layer: 1);
+            }, SpriteSortMode.BackToFront);
+            Assert.Equal(Color.White, pixels[4 * 8 + 3]);
         }
 
         [Fact]

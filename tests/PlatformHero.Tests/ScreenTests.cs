@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using platformHero;
 using platformHero.Controls;
@@ -18,6 +19,19 @@ namespace PlatformHero.Tests
             var input = new InputHelper();
             input.KbInput.CurrentKeyState = new KeyboardState(key);
             screen.HandleInput(input);
+        }
+
+        /// <summary>Draws the screen into an 800x480 target and returns its pixels.</summary>
+        Color[] Drawn(GameScreen screen)
+        {
+            var device = fixture.Game.GraphicsDevice;
+            using var target = new RenderTarget2D(device, 800, 480);
+            device.SetRenderTarget(target);
+            screen.Draw(new GameTime());
+            device.SetRenderTarget(null);
+            var pixels = new Color[800 * 480];
+            target.GetData(pixels);
+            return pixels;
         }
 
         GameScreen[] LoadedAfter(Action action)
@@ -109,13 +123,35 @@ namespace PlatformHero.Tests
         {
             GameFixture.ResetSave();
             for (int i = 0; i < 10; i++) DataStore.SavelvlTime(i, TimeSpan.FromSeconds(10));
-            fixture.Show(new StageDone(9, TimeSpan.Zero));
+            var done = new StageDone(9, TimeSpan.Zero);
+            fixture.Show(done);
             Assert.Equal(TimeSpan.FromSeconds(100), DataStore.GetStageDt(0));
             Assert.True(DataStore.isStageCompleted(0));
+            // The reveal skipped to its end: the new-best stamp stands right of the panel.
+            done.finished = TimeSpan.Zero;
+            var pixels = Drawn(done);
+            Assert.NotEqual(pixels[0], pixels[200 * 800 + 500]);
 
             for (int i = 0; i < 10; i++) DataStore.SavelvlTime(i, TimeSpan.FromSeconds(20));
-            fixture.Show(new StageDone(9, TimeSpan.Zero));
+            done = new StageDone(9, TimeSpan.Zero);
+            fixture.Show(done);
             Assert.Equal(TimeSpan.FromSeconds(100), DataStore.GetStageDt(0));
+            done.finished = TimeSpan.Zero;
+            pixels = Drawn(done);
+            Assert.Equal(pixels[0], pixels[200 * 800 + 500]);
+        }
+
+        [Fact]
+        public void TheMainMenuShowsTheBuyButtonOnceAdsAreBlocked()
+        {
+            GameFixture.ResetSave();
+            DataStore.SetAdsBlocker();
+            var menu = new MainMenuScreen();
+            fixture.Show(menu);
+            // The rate slot is centred on (400, 400).
+            var blocked = Drawn(menu)[400 * 800 + 400];
+            GameFixture.ResetSave();
+            Assert.NotEqual(blocked, Drawn(menu)[400 * 800 + 400]);
         }
 
         [Fact]

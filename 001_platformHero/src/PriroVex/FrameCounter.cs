@@ -156,7 +156,7 @@ namespace PRIROVEX
             spriteBatch.Begin();
 
             // draw the text
-            spriteBatch.DrawString(spriteFont, frameRateStr, new Vector2(10, 10), color, 0, Vector2.Zero, scale, SpriteEffects.None, 0);
+            spriteBatch.DrawString(spriteFont, frameRateStr, position, color, 0, Vector2.Zero, scale, SpriteEffects.None, 0);
 
             // end the batch
             spriteBatch.End();

@@ -64,7 +64,7 @@ namespace PRIROVEX
                 origin,
                 new Vector2(scale, scale),
                 spriteEffects,
-                0);
+                layer);
         }
     }
 }

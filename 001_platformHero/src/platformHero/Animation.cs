@@ -154,7 +154,7 @@ namespace platformHero
             }
 
             Rectangle source = new Rectangle(FrameIndex * Animation.FrameWidth, 0, Animation.FrameWidth, Animation.FrameHeight);
-            spriteBatch.Draw(Animation.Texture, position, source, Color.White, 0f, Origin, 1.0f, spriteEffects, 0f);
+            spriteBatch.Draw(Animation.Texture, position, source, color, 0f, Origin, 1.0f, spriteEffects, 0f);
         }
 
 

@@ -280,6 +280,8 @@ namespace platformHero
 
             // ready
             spriteBatch.Draw(prepare, new Rectangle(viewportRect.Center.X - prepare.Width / 2, viewportRect.Center.Y - prepare.Height / 2, prepare.Width, prepare.Height), Color.White);
+            spriteBatch.Draw(backButton, backPosition, Color.White);
+            spriteBatch.Draw(playButton, playPosition, Color.White);
 
             spriteBatch.End();
         }

@@ -26,7 +26,7 @@ namespace platformHero
 		public Texture2D facebook, twitter, about;
 		Texture2D bgWall;
 		/// <summary>
-		/// buy is never loaded here, yet Draw uses it whenever hasAdsBlocker is true.
+		/// Draw shows buy in the rate slot whenever hasAdsBlocker is true.
 		/// </summary>
 		public Texture2D rate, buy;
 
@@ -101,6 +101,7 @@ namespace platformHero
 			playGameMenuEntry.Position = new Vector2(400f - playGameMenuEntry.Texture.Width / 2f, 225f - playGameMenuEntry.Texture.Height / 2f);
 
 			rate = Content.Load<Texture2D>("ui/rate");
+			buy = Content.Load<Texture2D>("ui/buy");
 			rateMenuEntry.Texture = rate;
 			rateMenuEntry.Position = new Vector2(400f - rateMenuEntry.Texture.Width / 2f, 400f - (rateMenuEntry.Texture.Height/2f));
 

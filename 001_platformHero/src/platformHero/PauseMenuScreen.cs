@@ -67,9 +67,8 @@ namespace platformHero
 
             pauseExit = content.Load<Texture2D>("ui/menu");
             exitMenuEntry.Texture = pauseExit;
-            // Exit is centred near a fixed point; both offsets use the texture width, so a
-            // non-square icon shifts vertically.
-            exitMenuEntry.Position = new Vector2(700 - pauseExit.Width / 2, 420 - pauseExit.Width / 2);
+            // Exit is centred on a fixed point.
+            exitMenuEntry.Position = new Vector2(700 - pauseExit.Width / 2, 420 - pauseExit.Height / 2);
         }
 
         void resumeMenuEntrySelected(object sender, PlayerIndexEventArgs e)

@@ -45,6 +45,11 @@ namespace platformHero
         /// </summary>
         public TimeSpan stageTime;
         /// <summary>
+        /// True when this clear's stage total beat the stage best stored before it; Draw shows
+        /// the new-best stamp only then.
+        /// </summary>
+        bool newBestTime;
+        /// <summary>
         /// Zero-based stage number, 0 to 7. It is set only when levelIndex is the last level of a
         /// stage (9, 19 ... 79) and otherwise stays -1. It picks the completion flag, the
         /// achievement name and the leaderboard name.
@@ -478,7 +483,8 @@ namespace platformHero
         /// <summary>
         /// Sums the saved times of all ten levels in the stage containing levelIndex. If the total
         /// ties or beats the stored stage best, it saves the total and submits it to the
-        /// leaderboard. Finally it loads the stored best into stageTime. A levelIndex outside 0 to
+        /// leaderboard; only a total below that best counts as a new best. Finally it loads the
+        /// stored best into stageTime. A levelIndex outside 0 to
         /// 79 falls back to stage 0.
         /// </summary>
         void UpdateStageTime()
@@ -504,6 +510,7 @@ namespace platformHero
             }
 
             //Handle Stage Time
+            newBestTime = StageTotalDt < DataStore.GetStageDt(stage);
             if (StageTotalDt <= DataStore.GetStageDt(stage))
             {
                 //Save Stage Time
@@ -515,7 +522,7 @@ namespace platformHero
             }
 
             // From here on, stageTime is the stored stage best, not the run just played. Draw's
-            // star and stamp checks use this value.
+            // star checks use this value.
             stageTime = DataStore.GetStageDt(stage);
         }
 
@@ -615,10 +622,10 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Good", nextStarPosition, Color.Black);
 
                 {
-                    // The time is compared with the stored best for stage index 7. If it ties or
-                    // beats that best, the stamp is shown and the countdown ends. Otherwise the
-                    // countdown is zeroed at once, skipping the stamp wait.
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(7))
+                    // If this clear beat the stage's earlier best, the stamp is shown and the
+                    // countdown ends. Otherwise the countdown is zeroed at once, skipping the
+                    // stamp wait.
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.75))
                         {
@@ -641,7 +648,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Great !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(7))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.5))
                         {
@@ -661,7 +668,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "perfect !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(7))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.25))
                         {
@@ -708,9 +715,9 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Good", nextStarPosition, Color.Black);
 
                 {
-                    // This checks against stage 0's stored best. A stamp shows on a tie or better.
+                    // A stamp shows only when this clear beat the stage's earlier best.
                     // Otherwise the countdown ends immediately.
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(0))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.75))
                         {
@@ -729,7 +736,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Great !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(0))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.5))
                         {
@@ -746,7 +753,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "perfect !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(0))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.25))
                         {
@@ -786,7 +793,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Good", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(1))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.75))
                         {
@@ -806,7 +813,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Great !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(1))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.5))
                         {
@@ -824,7 +831,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "perfect !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(1))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.25))
                         {
@@ -864,7 +871,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Good", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(2))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.75))
                         {
@@ -883,7 +890,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Great !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(2))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.5))
                         {
@@ -901,7 +908,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "perfect !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(2))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.25))
                         {
@@ -942,7 +949,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Good", nextStarPosition, Color.White);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(3))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.75))
                         {
@@ -962,7 +969,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Great !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(3))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.5))
                         {
@@ -980,7 +987,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "perfect !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(3))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.25))
                         {
@@ -1019,7 +1026,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Good", nextStarPosition, Color.White);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(4))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.75))
                         {
@@ -1039,7 +1046,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Great !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(4))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.5))
                         {
@@ -1057,7 +1064,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "perfect !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(4))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.25))
                         {
@@ -1096,7 +1103,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Good", nextStarPosition, Color.White);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(5))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.75))
                         {
@@ -1116,7 +1123,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Great !!", nextStarPosition, Color.White);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(5))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.5))
                         {
@@ -1134,7 +1141,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "perfect !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(5))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.25))
                         {
@@ -1173,7 +1180,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Good", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(6))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.75))
                         {
@@ -1193,7 +1200,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "Great !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(6))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.5))
                         {
@@ -1211,7 +1218,7 @@ namespace platformHero
                 spriteBatch.DrawString(font, "perfect !!", nextStarPosition, Color.Black);
 
                 {
-                    if (stageTime <= PRIROVEX.Storage.DataStore.GetStageDt(6))
+                    if (newBestTime)
                     {
                         if (finished <= TimeSpan.FromSeconds(2.25))
                         {
