@@ -102,8 +102,9 @@ namespace PRIROVEX.Peripherals
         public static List<platformHero.levelData> LoadlvlData()
         {
             // Level data comes from the embedded "level.xml" resource, not from the content
-            // folder.
-            XmlReader reader = XmlReader.Create(EmbeddedLoader.GetEmbeddedResourceStream("level.xml"));
+            // folder. Both the stream and the reader are closed on return.
+            using var stream = EmbeddedLoader.GetEmbeddedResourceStream("level.xml");
+            using XmlReader reader = XmlReader.Create(stream);
             // The 'as' cast yields null if the XML root does not match a list of levelData.
             return new XmlSerializer(typeof(List<platformHero.levelData>)).Deserialize(reader) as List<platformHero.levelData>;
         }

@@ -475,7 +475,7 @@ namespace PRIROVEX.Storage
                 return settings;
             }
 
-            IsolatedStorageFile store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null);
+            using IsolatedStorageFile store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null);
 
             using (IsolatedStorageFileStream isolatedStorageFileStream = new IsolatedStorageFileStream(SettingFile, FileMode.Open, store))
             {
@@ -507,7 +507,7 @@ namespace PRIROVEX.Storage
                 return settings;
             }
 
-            IsolatedStorageFile store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null);
+            using IsolatedStorageFile store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null);
 
             using (IsolatedStorageFileStream isolatedStorageFileStream = new IsolatedStorageFileStream(Filepath, FileMode.Open, store))
             {
@@ -530,7 +530,7 @@ namespace PRIROVEX.Storage
 
         private static void SaveSetting(Dictionary<string, string> applicationSettings)
         {
-            IsolatedStorageFile store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null);
+            using IsolatedStorageFile store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null);
 
             // FileMode.Create truncates the file first. If the write fails partway, the file may
             // hold fewer pairs than its count, and the next read would then hit end of stream.
@@ -551,7 +551,7 @@ namespace PRIROVEX.Storage
 
         private static void SaveSetting(Dictionary<string, string> applicationSettings, string filepath)
         {
-            IsolatedStorageFile store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null);
+            using IsolatedStorageFile store = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null);
 
             using (IsolatedStorageFileStream isolatedStorageFileStream = new IsolatedStorageFileStream(filepath, FileMode.Create, store))
             {
