@@ -116,6 +116,17 @@ namespace PlatformHero.Tests
             Assert.False(rotating[9].alive);
         }
 
+        [Fact]
+        public void ARisingBlockStruckFromTheSideKeepsRising()
+        {
+            // The horizontal block starts beside the rising one and runs left through its column.
+            using var level = Build((10, 8, 'V'), (11, 8, 'M'));
+            var rising = level.movableVerticalTiles[0];
+            float start = rising.Position.Y;
+            Run(level, 40);
+            Assert.True(rising.Position.Y < start - 40);
+        }
+
         /// <summary>Puts a finger event on the touch panel, as the device does.</summary>
         static void Touch(int id, TouchLocationState state, int x, int y) =>
             typeof(TouchPanel).GetMethod("AddEvent", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic, null,
