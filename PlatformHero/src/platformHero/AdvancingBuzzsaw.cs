@@ -117,7 +117,7 @@ namespace platformHero
 
             if (spawnTimer <= TimeSpan.FromSeconds(2.0) && spawnTimer > TimeSpan.FromSeconds(1.0))
             {
-                RotationAngle += (float)elapsed;
+                RotationAngle += elapsed;
                 // Wrapping at TwoPi keeps the angle small; C# % keeps the sign of the dividend, so
                 // a negative angle stays in (-2pi, 0].
                 RotationAngle %= MathHelper.TwoPi;

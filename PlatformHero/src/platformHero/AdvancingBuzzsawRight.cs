@@ -122,7 +122,7 @@ namespace platformHero
             {
                 // Negative rotation during wind-up matches the flipped sprite, so this saw turns
                 // against the left-facing one.
-                RotationAngle -= (float)elapsed;
+                RotationAngle -= elapsed;
                 RotationAngle %= MathHelper.TwoPi;
             }
 

@@ -112,7 +112,7 @@ namespace platformHero
 
             if (spawnTimer <= TimeSpan.FromSeconds(2.0) && spawnTimer > TimeSpan.FromSeconds(1.0))
             {
-                RotationAngle += (float)elapsed;
+                RotationAngle += elapsed;
                 RotationAngle %= MathHelper.TwoPi;
             }
 

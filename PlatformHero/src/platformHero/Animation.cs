@@ -149,7 +149,7 @@ namespace platformHero
                 else
                 {
                     // A non-looping animation holds on its last frame.
-                    frameIndex = (int)System.Math.Min(frameIndex + 1, Animation.FrameCount - 1);
+                    frameIndex = System.Math.Min(frameIndex + 1, Animation.FrameCount - 1);
                 }
             }
 
@@ -247,7 +247,7 @@ namespace platformHero
                 SoundEffect soundEffect = audioManager.Game.Content.Load<SoundEffect>(folderpath + soundEffectname);
                 // Each key holds one reused instance, so a named sound never overlaps with itself.
                 // A repeated key makes Add throw.
-                audioManager.soundBank.Add(audioManager.soundNames[i, 1], (SoundEffectInstance)soundEffect.CreateInstance());
+                audioManager.soundBank.Add(audioManager.soundNames[i, 1], soundEffect.CreateInstance());
             }
 
             audioManager.isInitialized = true;

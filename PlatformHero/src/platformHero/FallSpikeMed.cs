@@ -183,15 +183,15 @@ namespace platformHero
             Rectangle bounds = BoundingRectangle;
             // These convert the box into an inclusive tile range on the 40×30 grid; Ceiling minus
             // 1 keeps an edge exactly on a tile line out of the next tile.
-            int leftTile = (int)Math.Floor((float)bounds.Left / 40);
-            int rightTile = (int)Math.Ceiling(((float)bounds.Right / 40)) - 1;
-            int topTile = (int)Math.Floor((float)bounds.Top / 30);
-            int bottomTile = (int)Math.Ceiling(((float)bounds.Bottom / 30)) - 1;
+            int leftTile = (int)Math.Floor((float)bounds.Left / Tile.Width);
+            int rightTile = (int)Math.Ceiling(((float)bounds.Right / Tile.Width)) - 1;
+            int topTile = (int)Math.Floor((float)bounds.Top / Tile.Height);
+            int bottomTile = (int)Math.Ceiling(((float)bounds.Bottom / Tile.Height)) - 1;
 
             // This is the tile at the leading edge in its current direction, stepped back one. The
             // checks below then look one tile further ahead.
-            var spikeTileY = (int)Math.Floor((float)(Position.Y + (texture.Height / 2.0f) * (int)direction) / 30) - (int)direction;
-            var spikeTileX = (int)Math.Floor((float)Position.X / 40);
+            var spikeTileY = (int)Math.Floor((float)(Position.Y + (texture.Height / 2.0f) * (int)direction) / Tile.Height) - (int)direction;
+            var spikeTileX = (int)Math.Floor(Position.X / Tile.Width);
 
             // For each potentially colliding tile,
             for (int y = topTile; y <= bottomTile; ++y)

@@ -158,12 +158,12 @@ namespace platformHero
                 // The bob swings ±0.25 of a frame height, e.g. ±10 px for a 40 px frame. The
                 // X-based phase makes neighbouring tiles bob out of step. It freezes at its last
                 // value once the player stands on it.
-                bounce = ((float)Math.Sin(gameTime.TotalGameTime.TotalSeconds * 3.0 + (double)this.Position.X * -0.75) * 0.25f) * (float)fall.FrameHeight;
+                bounce = ((float)Math.Sin(gameTime.TotalGameTime.TotalSeconds * 3.0 + Position.X * -0.75) * 0.25f) * fall.FrameHeight;
             }
 
             // Tiles are 40 px wide and 30 px tall in the level grid.
-            var playerTileY = (int)Math.Floor((float)(Position.Y + (localBounds.Height / 2.0f) * (int)direction) / 30);
-            var playerTileX = (int)Math.Floor((float)Position.X / 40);
+            var playerTileY = (int)Math.Floor((float)(Position.Y + (localBounds.Height / 2.0f) * (int)direction) / Tile.Height);
+            var playerTileX = (int)Math.Floor(Position.X / Tile.Width);
 
             // Nothing shown here clears falling, so one touch commits the tile to dropping even
             // after the player leaves.

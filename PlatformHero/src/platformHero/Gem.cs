@@ -60,7 +60,7 @@ namespace platformHero
             // The circle is centred half a frame above Position and is a little larger than half a
             // frame. For example, a 34 px frame gives a 20 px radius. It is fixed at construction
             // because the gem never moves.
-            BoundingCircle = new Circle(new Vector2(Position.X, Position.Y - (float)spin.FrameHeight / 2), (float)spin.FrameHeight / 1.7f);
+            BoundingCircle = new Circle(new Vector2(Position.X, Position.Y - (float)spin.FrameHeight / 2), spin.FrameHeight / 1.7f);
         }
 
         /// <summary>

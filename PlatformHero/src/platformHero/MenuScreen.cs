@@ -222,7 +222,7 @@ namespace platformHero
 
 				// Draws an underline half the entry's width, centred under it, 6 below, and 8 tall
 				// (setHeight plus 6).
-				int setwidth = ((int)OverlayRec.Width) / 2;
+				int setwidth = OverlayRec.Width / 2;
 				spriteBatch.Draw(ovaaly, new Rectangle((OverlayRec.Left) + (OverlayRec.Width - setwidth) / 2, OverlayRec.Bottom + 6, setwidth, setHeight + 6), Color.Gray);
 			}
 

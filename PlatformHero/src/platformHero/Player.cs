@@ -365,11 +365,11 @@ namespace platformHero
 
             // Tiles here are 40 px wide and 30 px tall. Right and bottom use Ceiling - 1 so that
             // an edge exactly on a tile boundary does not reach into the next tile.
-            int leftTile = (int)Math.Floor((double)bounds.Left / 40);
-            int rightTile = (int)Math.Ceiling(((double)bounds.Right / 40)) - 1;
+            int leftTile = (int)Math.Floor((double)bounds.Left / Tile.Width);
+            int rightTile = (int)Math.Ceiling(((double)bounds.Right / Tile.Width)) - 1;
 
-            int rowTop = (int)Math.Floor((double)bounds.Top / 30);
-            int rowBottom = (int)Math.Ceiling(((double)bounds.Bottom / 30)) - 1;
+            int rowTop = (int)Math.Floor((double)bounds.Top / Tile.Height);
+            int rowBottom = (int)Math.Ceiling(((double)bounds.Bottom / Tile.Height)) - 1;
 
             // Ground state is worked out again from scratch every frame by the checks below.
             isOnGround = false;

@@ -80,7 +80,7 @@ namespace platformHero
             int height = spikeUp.FrameHeight;
             // The extra 8 pushes the hit box 8 pixels below the frame top; the other terms cancel
             // to zero because width and height equal the frame size.
-            int top = (int)(spikeUp.FrameHeight - height) + 8;
+            int top = spikeUp.FrameHeight - height + 8;
             localBounds = new Rectangle(left, top, width, height);
         }
 

@@ -77,7 +77,7 @@ namespace platformHero
             int height = spikeUp.FrameHeight;
             // No 8-pixel offset here, unlike the other spike types, so the hit box matches the
             // frame exactly.
-            int top = (int)(spikeUp.FrameHeight - height);
+            int top = spikeUp.FrameHeight - height;
             localBounds = new Rectangle(left, top, width, height);
         }
 

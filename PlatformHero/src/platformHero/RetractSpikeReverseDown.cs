@@ -73,7 +73,7 @@ namespace platformHero
             int left = (spikeUp.FrameWidth - width) / 2;
             int height = spikeUp.FrameHeight;
             // Same 8-pixel downward offset as RetractSpikeDown.
-            int top = (int)(spikeUp.FrameHeight - height) + 8;
+            int top = spikeUp.FrameHeight - height + 8;
             localBounds = new Rectangle(left, top, width, height);
         }
 

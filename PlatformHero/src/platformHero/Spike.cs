@@ -84,7 +84,7 @@ namespace platformHero
             // Hit box
             int width = (int)(spike.FrameWidth * 1.0);
             int left = (spike.FrameWidth - width) / 2;
-            int height = (int)(spike.FrameHeight);
+            int height = spike.FrameHeight;
             int top = spike.FrameHeight - height;
 
             localBounds = new Rectangle(left, top, width, height);

@@ -104,7 +104,7 @@ namespace platformHero
             // Hit box
             int width = (int)(travelLeft.FrameWidth * 0.99);
             int left = (travelLeft.FrameWidth - width) / 2;
-            int height = (int)(travelLeft.FrameHeight);
+            int height = travelLeft.FrameHeight;
             int top = travelLeft.FrameHeight - height;
 
             localBounds = new Rectangle(left, top, width, height);

@@ -104,7 +104,7 @@ namespace platformHero
             // Hit box
             int width = (int)(travelRight.FrameWidth * 0.99);
             int left = (travelRight.FrameWidth - width) / 2;
-            int height = (int)(travelRight.FrameHeight);
+            int height = travelRight.FrameHeight;
             int top = travelRight.FrameHeight - height;
 
             localBounds = new Rectangle(left, top, width, height);

@@ -138,8 +138,8 @@ namespace platformHero
 
             // if there is no wait time, check the tiles ahead of the buzzsaw  
 
-            else if (Level.GetCollision((int)tileX - (int)direction, topTile + (int)direction) == TileCollision.Impassable ||
-                level.GetCollision((int)tileX + (int)direction, topTile + (int)direction) == TileCollision.Impassable)
+            else if (Level.GetCollision(tileX - (int)direction, topTile + (int)direction) == TileCollision.Impassable ||
+                level.GetCollision(tileX + (int)direction, topTile + (int)direction) == TileCollision.Impassable)
             {
                 // Stop and start the wait time before reversing  
                 velocity = new Vector2(0, 0);

@@ -40,6 +40,6 @@ namespace PRIROVEX.Exts
             return new Vector2(depthX, depthY);
         }
 
-        public static Vector2 GetBottomCenter(this Rectangle rect) => new Vector2(rect.X + rect.Width / 2f, (float)rect.Bottom);
+        public static Vector2 GetBottomCenter(this Rectangle rect) => new Vector2(rect.X + rect.Width / 2f, rect.Bottom);
     }
 }

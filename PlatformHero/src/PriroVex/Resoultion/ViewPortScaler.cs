@@ -69,7 +69,7 @@ namespace PRIROVEX.Resoultion {
  
             // Scales by height: the ratio of device height to render-target height. The same
             // factor is used for both axes so the aspect ratio is kept.
-            float s = ((float)targetResolution.Height / (float)Height);
+            float s = (targetResolution.Height / (float)Height);
             TouchPortScaler.scaleH = TouchPortScaler.scaleW = s;
 
         
@@ -101,7 +101,7 @@ namespace PRIROVEX.Resoultion {
             // bottom. Orientations other than these four leave all metrics unchanged.
             if (pOrientation == DisplayOrientation.Portrait || pOrientation == DisplayOrientation.PortraitDown) {
 
-                float s = ((float)targetResolution.Width / (float)Width);
+                float s = (targetResolution.Width / (float)Width);
                 float ws = Height * s;
                 float d = ws - targetResolution.Height;
                 float t = d / 2;
@@ -111,30 +111,30 @@ namespace PRIROVEX.Resoultion {
 
                 // TouchPortScaler.VirtualViewport is set only by the single-argument overload, not
                 // in either branch here.
-                onscreenDestinationArea = new Rectangle(0, (int)-t, (int)targetResolution.Width, (int)ws);
+                onscreenDestinationArea = new Rectangle(0, (int)-t, targetResolution.Width, (int)ws);
                 TouchPortScaler.scaleH = TouchPortScaler.scaleW = s;
 
                 TouchPortScaler.TouchLimitX = onscreenDestinationArea.X;
                 TouchPortScaler.TouchLimitY = onscreenDestinationArea.Y;
 
-                Viewport = new Rectangle(0, (int)(t / s), (int)Width, (int)vw);
+                Viewport = new Rectangle(0, (int)(t / s), Width, (int)vw);
 
             } else if (pOrientation == DisplayOrientation.LandscapeLeft || pOrientation == DisplayOrientation.LandscapeRight) {
-                float s = ((float)targetResolution.Height / (float)Height);
+                float s = (targetResolution.Height / (float)Height);
                 float ws = Width * s;
                 float d = ws - targetResolution.Width;
                 float t = d / 2;
 
                 float vw = Width - (t / s * 2);
 
-                onscreenDestinationArea = new Rectangle((int)-t, 0, (int)ws, (int)targetResolution.Height);
+                onscreenDestinationArea = new Rectangle((int)-t, 0, (int)ws, targetResolution.Height);
                 TouchPortScaler.scaleH = TouchPortScaler.scaleW = s;
 
 
                 TouchPortScaler.TouchLimitX = onscreenDestinationArea.X;
                 TouchPortScaler.TouchLimitY = onscreenDestinationArea.Y;
 
-                Viewport = new Rectangle((int)(t / s), 0, (int)vw, (int)Height);
+                Viewport = new Rectangle((int)(t / s), 0, (int)vw, Height);
             }
         }
 

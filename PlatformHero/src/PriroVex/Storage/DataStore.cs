@@ -338,7 +338,7 @@ namespace PRIROVEX.Storage
             }
             // Convert.ToInt16 throws OverflowException for a saved value above 32767 or below
             // -32768.
-            return (Int16)Convert.ToInt16(settings[K_LLC]);
+            return Convert.ToInt16(settings[K_LLC]);
         }
 
         public static TimeSpan GetlvlDt(int index)
