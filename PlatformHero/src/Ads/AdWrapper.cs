@@ -160,9 +160,6 @@ namespace Ads
         /// </summary>
         private static void Display2ndTierAds()
         {
-            // rnd is not used in this method.
-            var rnd = new Random(DateTime.Now.Millisecond);
-
             if (XUnityWrapper.hasInterstitialError)
             {
                 XUnityWrapper.CreateIAd();
@@ -303,62 +300,54 @@ namespace Ads
             return adRequestBuilder;
         }
 
-        public static AdRequest.Builder AddCbMediation(AdRequest.Builder p)
+        public static AdRequest.Builder AddCbMediation(AdRequest.Builder builder)
         {
-            var rB = p;
             var chartExtras = new Com.Google.Ads.Mediation.Chartboost.ChartboostAdapter.ChartboostExtrasBundleBuilder();
             chartExtras.SetFramework(Com.Chartboost.Sdk.Chartboost.CBFramework.CBFrameworkOther, "1.2.3");
 
             var mediationBundle = chartExtras.Build();
-            rB.AddNetworkExtrasBundle(Java.Lang.Class.FromType(typeof(Com.Google.Ads.Mediation.Chartboost.ChartboostAdapter)), mediationBundle);
+            builder.AddNetworkExtrasBundle(Java.Lang.Class.FromType(typeof(Com.Google.Ads.Mediation.Chartboost.ChartboostAdapter)), mediationBundle);
 
-            return rB;
+            return builder;
         }
 
-        public static AdRequest.Builder AddFbMediation(AdRequest.Builder p)
+        public static AdRequest.Builder AddFbMediation(AdRequest.Builder builder)
         {
-            var rB = p;
-
-            return rB;
+            return builder;
         }
 
-        public static AdRequest.Builder addVungleMediation(AdRequest.Builder p)
+        public static AdRequest.Builder addVungleMediation(AdRequest.Builder builder)
         {
-            var rB = p;
-            return rB;
+            return builder;
         }
 
-        public static AdRequest.Builder AddAppLovinIadMediation(AdRequest.Builder p)
+        public static AdRequest.Builder AddAppLovinIadMediation(AdRequest.Builder builder)
         {
-            var rB = p;
-
             var AppExtra = new Bundle();
             // Passes Interstitial_ID under "zone_id", not Iad_ZoneID.
             AppExtra.PutString("zone_id", xApplovinWrapper.Interstitial_ID);
-            rB.AddCustomEventExtrasBundle(Java.Lang.Class.FromType(typeof(Com.Applovin.Mediation.Adapters.AppLovinMediationAdapter)), AppExtra);
+            builder.AddCustomEventExtrasBundle(Java.Lang.Class.FromType(typeof(Com.Applovin.Mediation.Adapters.AppLovinMediationAdapter)), AppExtra);
 
-            return rB;
+            return builder;
         }
 
-        public static AdRequest.Builder AddAppLovinBannerMediation(AdRequest.Builder p)
+        public static AdRequest.Builder AddAppLovinBannerMediation(AdRequest.Builder builder)
         {
-            var rB = p;
             var AppExtra = new Bundle();
             AppExtra.PutString("zone_id", xApplovinWrapper.Banner_ZoneID);
-            rB.AddCustomEventExtrasBundle(Java.Lang.Class.FromType(typeof(Com.Applovin.Applovinnetworks.AppLovinCustomEventBanner)), AppExtra);
+            builder.AddCustomEventExtrasBundle(Java.Lang.Class.FromType(typeof(Com.Applovin.Applovinnetworks.AppLovinCustomEventBanner)), AppExtra);
 
-            return rB;
+            return builder;
         }
 
-        public static AdRequest.Builder SetEnableTest(AdRequest.Builder p)
+        public static AdRequest.Builder SetEnableTest(AdRequest.Builder builder)
         {
-            var ab = p;
-                ab.AddTestDevice("TEST_DEVICE_ID_1");
-                ab.AddTestDevice("TEST_DEVICE_ID_2");
-                ab.AddTestDevice("TEST_DEVICE_ID_3");
-                ab.AddTestDevice("TEST_DEVICE_ID_4");
+                builder.AddTestDevice("TEST_DEVICE_ID_1");
+                builder.AddTestDevice("TEST_DEVICE_ID_2");
+                builder.AddTestDevice("TEST_DEVICE_ID_3");
+                builder.AddTestDevice("TEST_DEVICE_ID_4");
 
-                return ab;
+                return builder;
         }
 
         #region RewardAds

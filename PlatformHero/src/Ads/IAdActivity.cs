@@ -28,9 +28,6 @@ namespace Ads
         {
             base.OnCreate(bundle);
 
-            // eval is read but not used.
-            bool eval = AdWrapper.InterStitalAdvertLoaded;
-
             FinalAd = AdWrapper.RequestInterstitialAd(this);
             AdMobListenter adListener = new AdMobListenter();
             adListener.AdLoaded += () =>

@@ -207,7 +207,6 @@ namespace platformHero
                         Vector2 depth = RectangleExtensions.GetIntersectionDepth(bounds, tileBounds);
                         if (depth != Vector2.Zero)
                         {
-                            float absDepthY = Math.Abs(depth.Y);
 
                             // Only the vertical depth is applied, so the spike is pushed up or
                             // down out of solid tiles and never sideways. The bounds are

@@ -161,10 +161,6 @@ namespace platformHero
                 bounce = ((float)Math.Sin(gameTime.TotalGameTime.TotalSeconds * 3.0 + Position.X * -0.75) * 0.25f) * fall.FrameHeight;
             }
 
-            // Tiles are 40 px wide and 30 px tall in the level grid.
-            var playerTileY = (int)Math.Floor((float)(Position.Y + (localBounds.Height / 2.0f) * (int)direction) / Tile.Height);
-            var playerTileX = (int)Math.Floor(Position.X / Tile.Width);
-
             // Nothing shown here clears falling, so one touch commits the tile to dropping even
             // after the player leaves.
             if(PlayerIsOn)

@@ -272,7 +272,6 @@ namespace platformHero
 
             Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
             Rectangle viewportRect = new Rectangle(0, 0, viewport.Width, viewport.Height);
-            Vector2 viewportVector = new Vector2(viewportRect.Center.X, viewportRect.Center.Y);
 
             spriteBatch.Begin();
             // The background texture is stretched over the whole viewport.

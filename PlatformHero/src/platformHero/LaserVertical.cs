@@ -78,7 +78,6 @@ namespace platformHero
 
         public void Update(GameTime gameTime)
         {
-            double t = gameTime.ElapsedGameTime.TotalSeconds;
 
             onTimer = onTimer - gameTime.ElapsedGameTime;
             if (onTimer >= TimeSpan.FromSeconds(1.4) && onTimer <= TimeSpan.FromSeconds(1.5))

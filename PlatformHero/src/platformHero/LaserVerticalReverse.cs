@@ -74,7 +74,6 @@ namespace platformHero
 
         public void Update(GameTime gameTime)
         {
-            double t = gameTime.ElapsedGameTime.TotalSeconds;
 
             onTimer = onTimer - gameTime.ElapsedGameTime;
             // Plays on every frame in the 0.1 s just after the beam turns off.

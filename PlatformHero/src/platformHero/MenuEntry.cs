@@ -84,7 +84,6 @@ namespace platformHero
         public virtual void Draw(MenuScreen screen, bool isSelected, GameTime gameTime)
         {
             // Draw text, centered on the middle of each line.
-            Color color = isSelected ? Color.Black : new Color(80, 80, 80);
 
             ScreenManager scrMgr = screen.ScreenManager;
             SpriteBatch spriteBatch = scrMgr.SpriteBatch;

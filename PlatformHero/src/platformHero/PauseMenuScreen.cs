@@ -162,9 +162,6 @@ namespace platformHero
 
             spriteBatch.Draw(pauseBox, pauseBoxPosition, Color.White);
 
-            bool enableBGM = AudioManager.bgMusic;
-            bool enableSFX = AudioManager.sfx;
-
 
             spriteBatch.Draw(pauseResume, resumeMenuEntry.Position, Color.White);
 

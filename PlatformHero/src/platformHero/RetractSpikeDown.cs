@@ -86,7 +86,6 @@ namespace platformHero
 
         public void Update(GameTime gameTime)
         {
-            float elapsed = (float)(gameTime.ElapsedGameTime.TotalSeconds);
 
             // Every range test below reads the timer after this subtraction, so a long frame can
             // skip a window such as the 0.1 s sound window.

@@ -79,7 +79,6 @@ namespace platformHero
 
         public void Update(GameTime gameTime)
         {
-            float elapsed = (float)(gameTime.ElapsedGameTime.TotalSeconds);
 
             onTimer -= gameTime.ElapsedGameTime;
 

@@ -205,7 +205,6 @@ namespace platformHero
         #region Update 
         public void Update(GameTime gameTime)
         {
-            double seconds = gameTime.ElapsedGameTime.TotalSeconds;
 
             // Counts the hit animation time down, clamped so it never goes below zero.
             hitReset -= gameTime.ElapsedGameTime;

@@ -92,7 +92,6 @@ namespace platformHero
 
         public void Update(GameTime gameTime)
         {
-            double seconds = gameTime.ElapsedGameTime.TotalSeconds;
 
 
         }

@@ -89,7 +89,6 @@ namespace platformHero
 
         public void Update(GameTime gameTime)
         {
-            double seconds = gameTime.ElapsedGameTime.TotalSeconds;
 
 
         }

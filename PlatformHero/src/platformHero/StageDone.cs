@@ -583,8 +583,6 @@ namespace platformHero
             if (levelIndex == 59) { Stage6Complete(spriteBatch); }
             if (levelIndex == 69) { Stage7Complete(spriteBatch); }
 
-            double pulse = Math.Sin(gameTime.TotalGameTime.TotalSeconds * 6);
-
             spriteBatch.End();
 
             base.Draw(gameTime);

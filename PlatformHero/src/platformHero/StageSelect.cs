@@ -771,11 +771,9 @@ namespace platformHero
 
             // draw background
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
-            Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
             // The layout is always drawn as 800x480, matching the hard-coded positions and the
             // scaling of touches.
             Rectangle screenRect = new Rectangle(0, 0, 800, 480);
-            Vector2 center = new Vector2(screenRect.Center.X, screenRect.Center.Y);
 
             // The background, buttons and texts are drawn in one batch before the controls, so the
             // stage panels appear on top of them.
