@@ -159,12 +159,12 @@ namespace PRIROVEX
         /// Keys are the display names that GetAppToPromo returns. A promoted game needs an entry
         /// here to get an icon; unknown names give an empty string.
         /// </summary>
-        internal static string GetIconName(string p)
+        internal static string GetIconName(string appName)
         {
             string iconName = string.Empty;
-            if (otherApps.ContainsKey(p))
+            if (otherApps.ContainsKey(appName))
             {
-                iconName = otherApps[p];
+                iconName = otherApps[appName];
             }
             return iconName;
         }

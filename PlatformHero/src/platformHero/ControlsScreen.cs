@@ -80,12 +80,12 @@ namespace platformHero
         /// Hardware back and the on-screen back button share the same rule: step back one page, and
         /// only on reaching page 0 leave the screen.
         /// </summary>
-        public override void HandleInput(InputHelper input2)
+        public override void HandleInput(InputHelper input)
         {
-            base.HandleInput(input2);
+            base.HandleInput(input);
 
             PlayerIndex playerIndex;
-            if (input2.HandleBackButton(ControllingPlayer, out playerIndex))
+            if (input.HandleBackButton(ControllingPlayer, out playerIndex))
             {
                 pageNumber--;
                 if (pageNumber == 0)
@@ -102,7 +102,7 @@ namespace platformHero
                         ExitScreen();
                 }
             }
-            if (input2.IsMenuSelect(ControllingPlayer, out playerIndex) || input2.IsNewButtonPress(Buttons.A) || input2.IsNewButtonPress(Buttons.DPadRight))
+            if (input.IsMenuSelect(ControllingPlayer, out playerIndex) || input.IsNewButtonPress(Buttons.A) || input.IsNewButtonPress(Buttons.DPadRight))
             {
                 GotoNextScreen();
             }
@@ -111,7 +111,7 @@ namespace platformHero
             // paths above work regardless.
             if (ShowCtrl)
             {
-                foreach (var gesture in input2.Gestures)
+                foreach (var gesture in input.Gestures)
                 {
                     if (gesture.GestureType == GestureType.Tap)
                     {

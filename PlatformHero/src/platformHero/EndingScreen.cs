@@ -100,22 +100,22 @@ namespace platformHero
 
 
         }
-        public override void HandleInput(InputHelper input2)
+        public override void HandleInput(InputHelper input)
         {
-            if (input2 == null)
+            if (input == null)
             {
-                throw new ArgumentNullException("input2");
+                throw new ArgumentNullException("input");
             }
 
             // ControllingPlayer must be set here; Value throws if it is null.
             int playerIndex = (int)ControllingPlayer.Value;
 
-            keyboardState = input2.KbInput.CurrentKeyState;
-            gamePadState = input2.GPad[playerIndex].CurrentGamePadState;
+            keyboardState = input.KbInput.CurrentKeyState;
+            gamePadState = input.GPad[playerIndex].CurrentGamePadState;
             touchState = TouchPanel.GetState();
 
 
-            foreach (var gesture in input2.Gestures)
+            foreach (var gesture in input.Gestures)
             {
                 var pos = TouchPortScaler.InputLocationScale(new Point((int)gesture.Position.X, (int)gesture.Position.Y));
 
@@ -129,8 +129,8 @@ namespace platformHero
             }
 
 
-            base.HandleInput(input2);
-            if (input2.IsPauseGame(ControllingPlayer))
+            base.HandleInput(input);
+            if (input.IsPauseGame(ControllingPlayer))
             {
                 ScreenManager.AddScreen(new PauseMenuScreen(levelIndex), ControllingPlayer);
             }

@@ -203,11 +203,11 @@ namespace platformHero
             ExitScreen();
         }
 
-        public override void HandleInput(InputHelper input2)
+        public override void HandleInput(InputHelper input)
         {
-            base.HandleInput(input2);
+            base.HandleInput(input);
             PlayerIndex playerIndex;
-            if (input2.HandleBackButton(ControllingPlayer, out playerIndex))
+            if (input.HandleBackButton(ControllingPlayer, out playerIndex))
             {
                 OnCancel(playerIndex);
             }
@@ -217,7 +217,7 @@ namespace platformHero
                 {
                     // The hit area of each entry is its texture size at its drawn position.
                     Rectangle rect = new Rectangle((int)entry.Position.X, (int)entry.Position.Y, entry.Texture.Width, entry.Texture.Height);
-                    foreach (var gesture in input2.Gestures)
+                    foreach (var gesture in input.Gestures)
                     {
                         if (gesture.GestureType == GestureType.Tap)
                         {

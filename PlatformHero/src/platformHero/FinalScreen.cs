@@ -43,12 +43,12 @@ namespace platformHero
         /// <summary>
         /// Unlike the other screens, base input handling is not called here.
         /// </summary>
-        public override void HandleInput(InputHelper input2)
+        public override void HandleInput(InputHelper input)
         {
 
 
             PlayerIndex playerIndex;
-            if (input2.HandleBackButton(ControllingPlayer, out playerIndex))
+            if (input.HandleBackButton(ControllingPlayer, out playerIndex))
             {
                 ScreenLoader.Load(
                     ScreenManager, true, ControllingPlayer,
@@ -57,7 +57,7 @@ namespace platformHero
                    );
             }
 
-            foreach (var gesture in input2.Gestures)
+            foreach (var gesture in input.Gestures)
             {   
                 // Any tap anywhere counts, not only taps on the menu button; the return stops
                 // further taps from loading the screens again.

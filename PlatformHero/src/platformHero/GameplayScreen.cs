@@ -151,18 +151,18 @@ namespace platformHero
         /// <summary>
         /// input, confirm pause menu
         /// </summary>
-        public override void HandleInput(InputHelper input2)
+        public override void HandleInput(InputHelper input)
         {
-            base.HandleInput(input2);
-            if (input2 == null)
-                throw new ArgumentNullException("input2");
+            base.HandleInput(input);
+            if (input == null)
+                throw new ArgumentNullException("input");
 
             // ControllingPlayer must be set, since reading Value on an empty nullable throws
             // InvalidOperationException.
             int playerIndex = (int)ControllingPlayer.Value;
 
-            keyboardState = input2.KbInput.CurrentKeyState;
-            gamePadState = input2.GPad[playerIndex].CurrentGamePadState;
+            keyboardState = input.KbInput.CurrentKeyState;
+            gamePadState = input.GPad[playerIndex].CurrentGamePadState;
 
             
 
@@ -172,7 +172,7 @@ namespace platformHero
                 // level.Update keeps receiving the last state read.
                 touchState = TouchPanel.GetState();
 
-                foreach (GestureSample g in input2.Gestures)
+                foreach (GestureSample g in input.Gestures)
                 {
                     // Tap positions are scaled before the hit test so they are compared in the
                     // same space pauseRect is drawn in.
@@ -190,7 +190,7 @@ namespace platformHero
             }
 
             // Look up inputs for the active player profile.
-            if (input2.IsPauseGame(ControllingPlayer))
+            if (input.IsPauseGame(ControllingPlayer))
             {
                 ScreenManager.AddScreen(new PauseMenuScreen(levelIndex), ControllingPlayer);
             }

@@ -126,14 +126,14 @@ namespace platformHero
         /// <summary>
         /// Get the Touch Point on the screen, and confirm we are or aren't on getready screen
         /// </summary>
-        public override void HandleInput(InputHelper Input2)
+        public override void HandleInput(InputHelper input)
         {
-            base.HandleInput(Input2);
+            base.HandleInput(input);
             if (!begin)
             {
                 // Hardware back behaves like the on-screen back button below. Any levelIndex other
                 // than -1, 9, 19 ... 69 makes it do nothing.
-                if (Input2.HandleBackButton(ControllingPlayer, out PlayerIndex playerIndex2))
+                if (input.HandleBackButton(ControllingPlayer, out PlayerIndex playerIndex))
                 {
 
                     if (levelIndex == -1)
@@ -179,7 +179,7 @@ namespace platformHero
                     }
 
                 }
-                foreach (GestureSample g in Input2.Gestures)
+                foreach (GestureSample g in input.Gestures)
                 {
                     if (g.GestureType == GestureType.Tap)
                     {

@@ -23,7 +23,7 @@ namespace platformHero {
         private Texture2D hudInf;
         private SpriteFont hudFont;
         private SpriteFont levelFont;
-        private string stageIndex;
+        private string stageTitle;
         public ContentManager Content {
             get { return content; }
         }
@@ -141,10 +141,10 @@ namespace platformHero {
 
         /// <summary>
         /// Builds a stage from two character maps: fileStream holds the foreground grid and
-        /// fileStream1 the background grid. Both must be read before the HUD content, and
+        /// backgroundStream the background grid. Both must be read before the HUD content, and
         /// levelIndex picks the stage label and which level gets saved and unlocked on completion.
         /// </summary>
-        public Level(IServiceProvider serviceProvider, Stream fileStream, Stream fileStream1, int levelIndex) {
+        public Level(IServiceProvider serviceProvider, Stream fileStream, Stream backgroundStream, int levelIndex) {
             //random Background color for each level
             Color[] colors = new Color[] { new Color(127, 201, 255), new Color(214, 159, 255)
                         };
@@ -168,7 +168,7 @@ namespace platformHero {
             // LoadTiles must run before LoadBackground. Width and Height come from the foreground
             // grid, and the background loop iterates with them.
             LoadTiles(fileStream);
-            LoadBackground(fileStream1);
+            LoadBackground(backgroundStream);
 
             hudInf = Content.Load<Texture2D>("ui/p3");
             hudFont = content.Load<SpriteFont>("fnt/score16");
@@ -179,248 +179,248 @@ namespace platformHero {
             LastCompletedLevel = CurrentLevel - 1;
             // The index maps to "world-stage" in steps of ten: index 23 gives world 23/10+1 = 3
             // and stage 23%10+1 = 4, so "STAGE 3-4". Both -1 and 0 show "STAGE 1-1". Any index
-            // outside -1..79 leaves stageIndex unset.
+            // outside -1..79 leaves stageTitle unset.
             switch (levelIndex) {
                 case -1:
                 case 0:
-                    stageIndex = "STAGE 1-1";
+                    stageTitle = "STAGE 1-1";
                     break;
                 case 1:
-                    stageIndex = "STAGE 1-2";
+                    stageTitle = "STAGE 1-2";
                     break;
                 case 2:
-                    stageIndex = "STAGE 1-3";
+                    stageTitle = "STAGE 1-3";
                     break;
                 case 3:
-                    stageIndex = "STAGE 1-4";
+                    stageTitle = "STAGE 1-4";
                     break;
                 case 4:
-                    stageIndex = "STAGE 1-5";
+                    stageTitle = "STAGE 1-5";
                     break;
                 case 5:
-                    stageIndex = "STAGE 1-6";
+                    stageTitle = "STAGE 1-6";
                     break;
                 case 6:
-                    stageIndex = "STAGE 1-7";
+                    stageTitle = "STAGE 1-7";
                     break;
                 case 7:
-                    stageIndex = "STAGE 1-8";
+                    stageTitle = "STAGE 1-8";
                     break;
                 case 8:
-                    stageIndex = "STAGE 1-9";
+                    stageTitle = "STAGE 1-9";
                     break;
                 case 9:
-                    stageIndex = "STAGE 1-10";
+                    stageTitle = "STAGE 1-10";
                     break;
                 case 10:
-                    stageIndex = "STAGE 2-1";
+                    stageTitle = "STAGE 2-1";
                     break;
                 case 11:
-                    stageIndex = "STAGE 2-2";
+                    stageTitle = "STAGE 2-2";
                     break;
                 case 12:
-                    stageIndex = "STAGE 2-3";
+                    stageTitle = "STAGE 2-3";
                     break;
                 case 13:
-                    stageIndex = "STAGE 2-4";
+                    stageTitle = "STAGE 2-4";
                     break;
                 case 14:
-                    stageIndex = "STAGE 2-5";
+                    stageTitle = "STAGE 2-5";
                     break;
                 case 15:
-                    stageIndex = "STAGE 2-6";
+                    stageTitle = "STAGE 2-6";
                     break;
                 case 16:
-                    stageIndex = "STAGE 2-7";
+                    stageTitle = "STAGE 2-7";
                     break;
                 case 17:
-                    stageIndex = "STAGE 2-8";
+                    stageTitle = "STAGE 2-8";
                     break;
                 case 18:
-                    stageIndex = "STAGE 2-9";
+                    stageTitle = "STAGE 2-9";
                     break;
                 case 19:
-                    stageIndex = "STAGE 2-10";
+                    stageTitle = "STAGE 2-10";
                     break;
                 case 20:
-                    stageIndex = "STAGE 3-1";
+                    stageTitle = "STAGE 3-1";
                     break;
                 case 21:
-                    stageIndex = "STAGE 3-2";
+                    stageTitle = "STAGE 3-2";
                     break;
                 case 22:
-                    stageIndex = "STAGE 3-3";
+                    stageTitle = "STAGE 3-3";
                     break;
                 case 23:
-                    stageIndex = "STAGE 3-4";
+                    stageTitle = "STAGE 3-4";
                     break;
                 case 24:
-                    stageIndex = "STAGE 3-5";
+                    stageTitle = "STAGE 3-5";
                     break;
                 case 25:
-                    stageIndex = "STAGE 3-6";
+                    stageTitle = "STAGE 3-6";
                     break;
                 case 26:
-                    stageIndex = "STAGE 3-7";
+                    stageTitle = "STAGE 3-7";
                     break;
                 case 27:
-                    stageIndex = "STAGE 3-8";
+                    stageTitle = "STAGE 3-8";
                     break;
                 case 28:
-                    stageIndex = "STAGE 3-9";
+                    stageTitle = "STAGE 3-9";
                     break;
                 case 29:
-                    stageIndex = "STAGE 3-10";
+                    stageTitle = "STAGE 3-10";
                     break;
                 case 30:
-                    stageIndex = "STAGE 4-1";
+                    stageTitle = "STAGE 4-1";
                     break;
                 case 31:
-                    stageIndex = "STAGE 4-2";
+                    stageTitle = "STAGE 4-2";
                     break;
                 case 32:
-                    stageIndex = "STAGE 4-3";
+                    stageTitle = "STAGE 4-3";
                     break;
                 case 33:
-                    stageIndex = "STAGE 4-4";
+                    stageTitle = "STAGE 4-4";
                     break;
                 case 34:
-                    stageIndex = "STAGE 4-5";
+                    stageTitle = "STAGE 4-5";
                     break;
                 case 35:
-                    stageIndex = "STAGE 4-6";
+                    stageTitle = "STAGE 4-6";
                     break;
                 case 36:
-                    stageIndex = "STAGE 4-7";
+                    stageTitle = "STAGE 4-7";
                     break;
                 case 37:
-                    stageIndex = "STAGE 4-8";
+                    stageTitle = "STAGE 4-8";
                     break;
                 case 38:
-                    stageIndex = "STAGE 4-9";
+                    stageTitle = "STAGE 4-9";
                     break;
                 case 39:
-                    stageIndex = "STAGE 4-10";
+                    stageTitle = "STAGE 4-10";
                     break;
                 case 40:
-                    stageIndex = "STAGE 5-1";
+                    stageTitle = "STAGE 5-1";
                     break;
                 case 41:
-                    stageIndex = "STAGE 5-2";
+                    stageTitle = "STAGE 5-2";
                     break;
                 case 42:
-                    stageIndex = "STAGE 5-3";
+                    stageTitle = "STAGE 5-3";
                     break;
                 case 43:
-                    stageIndex = "STAGE 5-4";
+                    stageTitle = "STAGE 5-4";
                     break;
                 case 44:
-                    stageIndex = "STAGE 5-5";
+                    stageTitle = "STAGE 5-5";
                     break;
                 case 45:
-                    stageIndex = "STAGE 5-6";
+                    stageTitle = "STAGE 5-6";
                     break;
                 case 46:
-                    stageIndex = "STAGE 5-7";
+                    stageTitle = "STAGE 5-7";
                     break;
                 case 47:
-                    stageIndex = "STAGE 5-8";
+                    stageTitle = "STAGE 5-8";
                     break;
                 case 48:
-                    stageIndex = "STAGE 5-9";
+                    stageTitle = "STAGE 5-9";
                     break;
                 case 49:
-                    stageIndex = "STAGE 5-10";
+                    stageTitle = "STAGE 5-10";
                     break;
                 case 50:
-                    stageIndex = "STAGE 6-1";
+                    stageTitle = "STAGE 6-1";
                     break;
                 case 51:
-                    stageIndex = "STAGE 6-2";
+                    stageTitle = "STAGE 6-2";
                     break;
                 case 52:
-                    stageIndex = "STAGE 6-3";
+                    stageTitle = "STAGE 6-3";
                     break;
                 case 53:
-                    stageIndex = "STAGE 6-4";
+                    stageTitle = "STAGE 6-4";
                     break;
                 case 54:
-                    stageIndex = "STAGE 6-5";
+                    stageTitle = "STAGE 6-5";
                     break;
                 case 55:
-                    stageIndex = "STAGE 6-6";
+                    stageTitle = "STAGE 6-6";
                     break;
                 case 56:
-                    stageIndex = "STAGE 6-7";
+                    stageTitle = "STAGE 6-7";
                     break;
                 case 57:
-                    stageIndex = "STAGE 6-8";
+                    stageTitle = "STAGE 6-8";
                     break;
                 case 58:
-                    stageIndex = "STAGE 6-9";
+                    stageTitle = "STAGE 6-9";
                     break;
                 case 59:
-                    stageIndex = "STAGE 6-10";
+                    stageTitle = "STAGE 6-10";
                     break;
                 case 60:
-                    stageIndex = "STAGE 7-1";
+                    stageTitle = "STAGE 7-1";
                     break;
                 case 61:
-                    stageIndex = "STAGE 7-2";
+                    stageTitle = "STAGE 7-2";
                     break;
                 case 62:
-                    stageIndex = "STAGE 7-3";
+                    stageTitle = "STAGE 7-3";
                     break;
                 case 63:
-                    stageIndex = "STAGE 7-4";
+                    stageTitle = "STAGE 7-4";
                     break;
                 case 64:
-                    stageIndex = "STAGE 7-5";
+                    stageTitle = "STAGE 7-5";
                     break;
                 case 65:
-                    stageIndex = "STAGE 7-6";
+                    stageTitle = "STAGE 7-6";
                     break;
                 case 66:
-                    stageIndex = "STAGE 7-7";
+                    stageTitle = "STAGE 7-7";
                     break;
                 case 67:
-                    stageIndex = "STAGE 7-8";
+                    stageTitle = "STAGE 7-8";
                     break;
                 case 68:
-                    stageIndex = "STAGE 7-9";
+                    stageTitle = "STAGE 7-9";
                     break;
                 case 69:
-                    stageIndex = "STAGE 7-10";
+                    stageTitle = "STAGE 7-10";
                     break;
                 case 70:
-                    stageIndex = "STAGE 8-1";
+                    stageTitle = "STAGE 8-1";
                     break;
                 case 71:
-                    stageIndex = "STAGE 8-2";
+                    stageTitle = "STAGE 8-2";
                     break;
                 case 72:
-                    stageIndex = "STAGE 8-3";
+                    stageTitle = "STAGE 8-3";
                     break;
                 case 73:
-                    stageIndex = "STAGE 8-4";
+                    stageTitle = "STAGE 8-4";
                     break;
                 case 74:
-                    stageIndex = "STAGE 8-5";
+                    stageTitle = "STAGE 8-5";
                     break;
                 case 75:
-                    stageIndex = "STAGE 8-6";
+                    stageTitle = "STAGE 8-6";
                     break;
                 case 76:
-                    stageIndex = "STAGE 8-7";
+                    stageTitle = "STAGE 8-7";
                     break;
                 case 77:
-                    stageIndex = "STAGE 8-8";
+                    stageTitle = "STAGE 8-8";
                     break;
                 case 78:
-                    stageIndex = "STAGE 8-9";
+                    stageTitle = "STAGE 8-9";
                     break;
                 case 79:
-                    stageIndex = "STAGE 8-10";
+                    stageTitle = "STAGE 8-10";
                     break;
 
         }
@@ -460,244 +460,244 @@ namespace platformHero {
             switch (levelIndex) {
                 case -1:
                 case 0:
-                    stageIndex = "STAGE 1-1";
+                    stageTitle = "STAGE 1-1";
                     break;
                 case 1:
-                    stageIndex = "STAGE 1-2";
+                    stageTitle = "STAGE 1-2";
                     break;
                 case 2:
-                    stageIndex = "STAGE 1-3";
+                    stageTitle = "STAGE 1-3";
                     break;
                 case 3:
-                    stageIndex = "STAGE 1-4";
+                    stageTitle = "STAGE 1-4";
                     break;
                 case 4:
-                    stageIndex = "STAGE 1-5";
+                    stageTitle = "STAGE 1-5";
                     break;
                 case 5:
-                    stageIndex = "STAGE 1-6";
+                    stageTitle = "STAGE 1-6";
                     break;
                 case 6:
-                    stageIndex = "STAGE 1-7";
+                    stageTitle = "STAGE 1-7";
                     break;
                 case 7:
-                    stageIndex = "STAGE 1-8";
+                    stageTitle = "STAGE 1-8";
                     break;
                 case 8:
-                    stageIndex = "STAGE 1-9";
+                    stageTitle = "STAGE 1-9";
                     break;
                 case 9:
-                    stageIndex = "STAGE 1-10";
+                    stageTitle = "STAGE 1-10";
                     break;
                 case 10:
-                    stageIndex = "STAGE 2-1";
+                    stageTitle = "STAGE 2-1";
                     break;
                 case 11:
-                    stageIndex = "STAGE 2-2";
+                    stageTitle = "STAGE 2-2";
                     break;
                 case 12:
-                    stageIndex = "STAGE 2-3";
+                    stageTitle = "STAGE 2-3";
                     break;
                 case 13:
-                    stageIndex = "STAGE 2-4";
+                    stageTitle = "STAGE 2-4";
                     break;
                 case 14:
-                    stageIndex = "STAGE 2-5";
+                    stageTitle = "STAGE 2-5";
                     break;
                 case 15:
-                    stageIndex = "STAGE 2-6";
+                    stageTitle = "STAGE 2-6";
                     break;
                 case 16:
-                    stageIndex = "STAGE 2-7";
+                    stageTitle = "STAGE 2-7";
                     break;
                 case 17:
-                    stageIndex = "STAGE 2-8";
+                    stageTitle = "STAGE 2-8";
                     break;
                 case 18:
-                    stageIndex = "STAGE 2-9";
+                    stageTitle = "STAGE 2-9";
                     break;
                 case 19:
-                    stageIndex = "STAGE 2-10";
+                    stageTitle = "STAGE 2-10";
                     break;
                 case 20:
-                    stageIndex = "STAGE 3-1";
+                    stageTitle = "STAGE 3-1";
                     break;
                 case 21:
-                    stageIndex = "STAGE 3-2";
+                    stageTitle = "STAGE 3-2";
                     break;
                 case 22:
-                    stageIndex = "STAGE 3-3";
+                    stageTitle = "STAGE 3-3";
                     break;
                 case 23:
-                    stageIndex = "STAGE 3-4";
+                    stageTitle = "STAGE 3-4";
                     break;
                 case 24:
-                    stageIndex = "STAGE 3-5";
+                    stageTitle = "STAGE 3-5";
                     break;
                 case 25:
-                    stageIndex = "STAGE 3-6";
+                    stageTitle = "STAGE 3-6";
                     break;
                 case 26:
-                    stageIndex = "STAGE 3-7";
+                    stageTitle = "STAGE 3-7";
                     break;
                 case 27:
-                    stageIndex = "STAGE 3-8";
+                    stageTitle = "STAGE 3-8";
                     break;
                 case 28:
-                    stageIndex = "STAGE 3-9";
+                    stageTitle = "STAGE 3-9";
                     break;
                 case 29:
-                    stageIndex = "STAGE 3-10";
+                    stageTitle = "STAGE 3-10";
                     break;
                 case 30:
-                    stageIndex = "STAGE 4-1";
+                    stageTitle = "STAGE 4-1";
                     break;
                 case 31:
-                    stageIndex = "STAGE 4-2";
+                    stageTitle = "STAGE 4-2";
                     break;
                 case 32:
-                    stageIndex = "STAGE 4-3";
+                    stageTitle = "STAGE 4-3";
                     break;
                 case 33:
-                    stageIndex = "STAGE 4-4";
+                    stageTitle = "STAGE 4-4";
                     break;
                 case 34:
-                    stageIndex = "STAGE 4-5";
+                    stageTitle = "STAGE 4-5";
                     break;
                 case 35:
-                    stageIndex = "STAGE 4-6";
+                    stageTitle = "STAGE 4-6";
                     break;
                 case 36:
-                    stageIndex = "STAGE 4-7";
+                    stageTitle = "STAGE 4-7";
                     break;
                 case 37:
-                    stageIndex = "STAGE 4-8";
+                    stageTitle = "STAGE 4-8";
                     break;
                 case 38:
-                    stageIndex = "STAGE 4-9";
+                    stageTitle = "STAGE 4-9";
                     break;
                 case 39:
-                    stageIndex = "STAGE 4-10";
+                    stageTitle = "STAGE 4-10";
                     break;
                 case 40:
-                    stageIndex = "STAGE 5-1";
+                    stageTitle = "STAGE 5-1";
                     break;
                 case 41:
-                    stageIndex = "STAGE 5-2";
+                    stageTitle = "STAGE 5-2";
                     break;
                 case 42:
-                    stageIndex = "STAGE 5-3";
+                    stageTitle = "STAGE 5-3";
                     break;
                 case 43:
-                    stageIndex = "STAGE 5-4";
+                    stageTitle = "STAGE 5-4";
                     break;
                 case 44:
-                    stageIndex = "STAGE 5-5";
+                    stageTitle = "STAGE 5-5";
                     break;
                 case 45:
-                    stageIndex = "STAGE 5-6";
+                    stageTitle = "STAGE 5-6";
                     break;
                 case 46:
-                    stageIndex = "STAGE 5-7";
+                    stageTitle = "STAGE 5-7";
                     break;
                 case 47:
-                    stageIndex = "STAGE 5-8";
+                    stageTitle = "STAGE 5-8";
                     break;
                 case 48:
-                    stageIndex = "STAGE 5-9";
+                    stageTitle = "STAGE 5-9";
                     break;
                 case 49:
-                    stageIndex = "STAGE 5-10";
+                    stageTitle = "STAGE 5-10";
                     break;
                 case 50:
-                    stageIndex = "STAGE 6-1";
+                    stageTitle = "STAGE 6-1";
                     break;
                 case 51:
-                    stageIndex = "STAGE 6-2";
+                    stageTitle = "STAGE 6-2";
                     break;
                 case 52:
-                    stageIndex = "STAGE 6-3";
+                    stageTitle = "STAGE 6-3";
                     break;
                 case 53:
-                    stageIndex = "STAGE 6-4";
+                    stageTitle = "STAGE 6-4";
                     break;
                 case 54:
-                    stageIndex = "STAGE 6-5";
+                    stageTitle = "STAGE 6-5";
                     break;
                 case 55:
-                    stageIndex = "STAGE 6-6";
+                    stageTitle = "STAGE 6-6";
                     break;
                 case 56:
-                    stageIndex = "STAGE 6-7";
+                    stageTitle = "STAGE 6-7";
                     break;
                 case 57:
-                    stageIndex = "STAGE 6-8";
+                    stageTitle = "STAGE 6-8";
                     break;
                 case 58:
-                    stageIndex = "STAGE 6-9";
+                    stageTitle = "STAGE 6-9";
                     break;
                 case 59:
-                    stageIndex = "STAGE 6-10";
+                    stageTitle = "STAGE 6-10";
                     break;
                 case 60:
-                    stageIndex = "STAGE 7-1";
+                    stageTitle = "STAGE 7-1";
                     break;
                 case 61:
-                    stageIndex = "STAGE 7-2";
+                    stageTitle = "STAGE 7-2";
                     break;
                 case 62:
-                    stageIndex = "STAGE 7-3";
+                    stageTitle = "STAGE 7-3";
                     break;
                 case 63:
-                    stageIndex = "STAGE 7-4";
+                    stageTitle = "STAGE 7-4";
                     break;
                 case 64:
-                    stageIndex = "STAGE 7-5";
+                    stageTitle = "STAGE 7-5";
                     break;
                 case 65:
-                    stageIndex = "STAGE 7-6";
+                    stageTitle = "STAGE 7-6";
                     break;
                 case 66:
-                    stageIndex = "STAGE 7-7";
+                    stageTitle = "STAGE 7-7";
                     break;
                 case 67:
-                    stageIndex = "STAGE 7-8";
+                    stageTitle = "STAGE 7-8";
                     break;
                 case 68:
-                    stageIndex = "STAGE 7-9";
+                    stageTitle = "STAGE 7-9";
                     break;
                 case 69:
-                    stageIndex = "STAGE 7-10";
+                    stageTitle = "STAGE 7-10";
                     break;
                 case 70:
-                    stageIndex = "STAGE 8-1";
+                    stageTitle = "STAGE 8-1";
                     break;
                 case 71:
-                    stageIndex = "STAGE 8-2";
+                    stageTitle = "STAGE 8-2";
                     break;
                 case 72:
-                    stageIndex = "STAGE 8-3";
+                    stageTitle = "STAGE 8-3";
                     break;
                 case 73:
-                    stageIndex = "STAGE 8-4";
+                    stageTitle = "STAGE 8-4";
                     break;
                 case 74:
-                    stageIndex = "STAGE 8-5";
+                    stageTitle = "STAGE 8-5";
                     break;
                 case 75:
-                    stageIndex = "STAGE 8-6";
+                    stageTitle = "STAGE 8-6";
                     break;
                 case 76:
-                    stageIndex = "STAGE 8-7";
+                    stageTitle = "STAGE 8-7";
                     break;
                 case 77:
-                    stageIndex = "STAGE 8-8";
+                    stageTitle = "STAGE 8-8";
                     break;
                 case 78:
-                    stageIndex = "STAGE 8-9";
+                    stageTitle = "STAGE 8-9";
                     break;
                 case 79:
-                    stageIndex = "STAGE 8-10";
+                    stageTitle = "STAGE 8-10";
                     break;
             
             }
@@ -708,14 +708,14 @@ namespace platformHero {
         /// taken from the first foreground row, so every row of both grids is assumed to be at
         /// least that long and no row-length check is made here.
         /// </summary>
-        private void LoadTiles(levelData p) {
+        private void LoadTiles(levelData data) {
             // Load the level from its foreground and background grids.
             int width;
-            GridData TileSub = p.Grids[0];
-            GridData TileData = p.Grids[1];
-            width = TileData.RowsData[0].Length;
+            GridData backgroundGrid = data.Grids[0];
+            GridData foregroundGrid = data.Grids[1];
+            width = foregroundGrid.RowsData[0].Length;
             List<string> lines = new List<string>();
-            lines.AddRange(TileData.RowsData);
+            lines.AddRange(foregroundGrid.RowsData);
 
             // Allocate the tile grid.
             tiles = new Tile[width, lines.Count];
@@ -738,7 +738,7 @@ namespace platformHero {
             // Background characters go through the same LoadTile as the foreground, so an entity
             // symbol here also creates an entity. Only the returned tile's texture is drawn from
             // bgtiles.
-            lines.AddRange(TileSub.RowsData);
+            lines.AddRange(backgroundGrid.RowsData);
             bgtiles = new Tile[width, lines.Count];
 
             // Loop over every tile position,
@@ -799,13 +799,13 @@ namespace platformHero {
         /// <summary>
         /// Same format and length rule as the foreground loader, applied to the background stream.
         /// </summary>
-        private void LoadBackground(Stream fileStream1) {
+        private void LoadBackground(Stream backgroundStream) {
             // Load the level and ensure all of the lines are the same length.
             int widthbackground;
 
             List<string> linesbackground = new List<string>();
 
-            using (StreamReader readerbackground = new StreamReader(fileStream1)) {
+            using (StreamReader readerbackground = new StreamReader(backgroundStream)) {
                 // Read the first line in the file
                 string linebackground = readerbackground.ReadLine();
                 // Store the number of character in that line
@@ -1733,8 +1733,8 @@ namespace platformHero {
                 tile.Update(gameTime);
 
                 for (int j=0; j< reactionBlocks.Count; j++) {
-                    ReactionBlock tile1 = reactionBlocks[j];
-                    if (tile.BoundingRectangle.Intersects(tile1.BoundingRectangle)) {
+                    ReactionBlock block = reactionBlocks[j];
+                    if (tile.BoundingRectangle.Intersects(block.BoundingRectangle)) {
                         // Negating the enum's integer value flips left and right, which relies on
                         // the two directions having opposite values. The flip happens every frame
                         // of overlap, so a platform must leave the block within one frame or it
@@ -1743,8 +1743,8 @@ namespace platformHero {
                     }
                 }
                 for (int j =0; j< advanceSawReactionBlocks.Count; j++) {
-                    ReactionBlock tile1 = advanceSawReactionBlocks[j];
-                    if (tile.BoundingRectangle.Intersects(tile1.BoundingRectangle)) {
+                    ReactionBlock block = advanceSawReactionBlocks[j];
+                    if (tile.BoundingRectangle.Intersects(block.BoundingRectangle)) {
                         // Once set, nothing here clears stop, so the platform stays halted for the
                         // rest of the stage.
                         tile.stop = true;
@@ -1764,14 +1764,14 @@ namespace platformHero {
                 tile.Update(gameTime);
 
                 for (int j = 0; j < reactionBlocks.Count; j++) {
-                    ReactionBlock tile1 = reactionBlocks[j];
-                    if (tile.BoundingRectangle.Intersects(tile1.BoundingRectangle)) {
+                    ReactionBlock block = reactionBlocks[j];
+                    if (tile.BoundingRectangle.Intersects(block.BoundingRectangle)) {
                         tile.Direction = (FaceDirection)(-(int)tile.Direction);
                     }
                 }
                 for (int j = 0; j < advanceSawReactionBlocks.Count; j++) {
-                    ReactionBlock tile1 = advanceSawReactionBlocks[j];
-                    if (tile.BoundingRectangle.Intersects(tile1.BoundingRectangle)) {
+                    ReactionBlock block = advanceSawReactionBlocks[j];
+                    if (tile.BoundingRectangle.Intersects(block.BoundingRectangle)) {
                         tile.stop = true;
                     }
                 }
@@ -1787,8 +1787,8 @@ namespace platformHero {
                 tile.Update(gameTime);
 
                 for (int j = 0; j < reactionBlocks.Count; j++) {
-                    ReactionBlock tile1 = reactionBlocks[j];
-                    if (tile.BoundingRectangle.Intersects(tile1.BoundingRectangle)) {
+                    ReactionBlock block = reactionBlocks[j];
+                    if (tile.BoundingRectangle.Intersects(block.BoundingRectangle)) {
                         tile.Direction = (FaceDirection)(-(int)tile.Direction);
                     }
                 }
@@ -2059,8 +2059,8 @@ namespace platformHero {
                 }
 
                 for (int i = 0; i < reactionBlocks.Count; i++) {
-                    ReactionBlock b1 = reactionBlocks[i];
-                    if (b.BoundingCircle.Intersects(b1.BoundingRectangle)) {
+                    ReactionBlock block = reactionBlocks[i];
+                    if (b.BoundingCircle.Intersects(block.BoundingRectangle)) {
                         // Same flip-on-overlap rule as the movable platforms: the saw reverses on
                         // every frame it touches a reaction block.
                         b.Direction = (FaceDirection)(-(int)b.Direction);
@@ -2076,8 +2076,8 @@ namespace platformHero {
                 }
 
                 for (int i = 0; i < reactionBlocks.Count; i++) {
-                    ReactionBlock b1 = reactionBlocks[i];
-                    if (b.BoundingCircle.Intersects(b1.BoundingRectangle)) {
+                    ReactionBlock block = reactionBlocks[i];
+                    if (b.BoundingCircle.Intersects(block.BoundingRectangle)) {
                         b.Direction = (FaceDirection)(-(int)b.Direction);
                     }
                 }
@@ -2091,8 +2091,8 @@ namespace platformHero {
                 }
 
                 for (int i = 0; i < reactionBlocks.Count; i++) {
-                    ReactionBlock b1 = reactionBlocks[i];
-                    if (b.BoundingCircle.Intersects(b1.BoundingRectangle)) {
+                    ReactionBlock block = reactionBlocks[i];
+                    if (b.BoundingCircle.Intersects(block.BoundingRectangle)) {
                         b.Direction = (FaceDirection)(-(int)b.Direction);
                     }
                 }
@@ -2106,8 +2106,8 @@ namespace platformHero {
                 }
 
                 for (int i = 0; i < advanceSawReactionBlocks.Count; i++) {
-                    ReactionBlock b1 = advanceSawReactionBlocks[i];
-                    if (b.BoundingCircle.Intersects(b1.BoundingRectangle)) {
+                    ReactionBlock block = advanceSawReactionBlocks[i];
+                    if (b.BoundingCircle.Intersects(block.BoundingRectangle)) {
                         // Advancing saws stop for good once they reach an advance-saw block.
                         b.stop = true;
                     }
@@ -2122,8 +2122,8 @@ namespace platformHero {
                 }
 
                 for (int i = 0; i < advanceSawReactionBlocks.Count; i++) {
-                    ReactionBlock b1 = advanceSawReactionBlocks[i];
-                    if (b.BoundingCircle.Intersects(b1.BoundingRectangle)) {
+                    ReactionBlock block = advanceSawReactionBlocks[i];
+                    if (b.BoundingCircle.Intersects(block.BoundingRectangle)) {
                         b.stop = true;
                     }
                 }
@@ -2137,8 +2137,8 @@ namespace platformHero {
                 }
 
                 for (int i = 0; i < advanceSawReactionBlocks.Count; i++) {
-                    ReactionBlock b1 = advanceSawReactionBlocks[i];
-                    if (b.BoundingCircle.Intersects(b1.BoundingRectangle)) {
+                    ReactionBlock block = advanceSawReactionBlocks[i];
+                    if (b.BoundingCircle.Intersects(block.BoundingRectangle)) {
                         b.stop = true;
                     }
                 }
@@ -2465,9 +2465,8 @@ namespace platformHero {
             if (!isDemo && !DataStore.GameCompleted) {
                 //Draw TimeUI
                 string minSt = stageTime.Minutes.ToString("00");
-                string flag = ":";
                 string secSt = stageTime.Seconds.ToString("00");
-                string stringTimeSpent = minSt + flag + secSt;
+                string stringTimeSpent = minSt + ":" + secSt;
 
 
                 // The HUD positions add the camera offset because this batch is camera-translated.
@@ -2476,7 +2475,7 @@ namespace platformHero {
                 spriteBatch.Draw(hudInf, new Rectangle((int)cameraPositionXAxis + spriteBatch.GraphicsDevice.Viewport.Width / 2 - (hudInf.Width / 2) + 45, (int)cameraPositionYAxis + 400, hudInf.Width, hudInf.Height), Color.White);
                 DrawShadowedString(spriteBatch, hudFont, "Gems Left\n   " + gems.Count.ToString(), new Vector2((int)cameraPositionXAxis + spriteBatch.GraphicsDevice.Viewport.Width / 2f + 80, (int)cameraPositionYAxis + 428), Color.Yellow);
                 DrawShadowedString(spriteBatch, hudFont, "Time:" + stringTimeSpent, new Vector2((int)cameraPositionXAxis + spriteBatch.GraphicsDevice.Viewport.Width / 2f - 90, (int)cameraPositionYAxis + 445), Color.Red);
-                DrawShadowedString(spriteBatch, levelFont, stageIndex, new Vector2((int)cameraPositionXAxis + spriteBatch.GraphicsDevice.Viewport.Width / 2f - 90, (int)cameraPositionYAxis + 422), Color.White);
+                DrawShadowedString(spriteBatch, levelFont, stageTitle, new Vector2((int)cameraPositionXAxis + spriteBatch.GraphicsDevice.Viewport.Width / 2f - 90, (int)cameraPositionYAxis + 422), Color.White);
             }
 
 

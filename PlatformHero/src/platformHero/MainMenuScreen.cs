@@ -116,9 +116,9 @@ namespace platformHero
 			 
 		}
 
-		public override void HandleInput(InputHelper input2)
+		public override void HandleInput(InputHelper input)
 		{
-			base.HandleInput(input2);
+			base.HandleInput(input);
 			 
 
 

@@ -87,19 +87,19 @@ namespace platformHero
 		/// Responds to user input, changing the selected entry and accepting
 		/// or cancelling the menu.
 		/// </summary>
-		public override void HandleInput(InputHelper input2)
+		public override void HandleInput(InputHelper input)
 		{
 
 			// Refreshed on each input pass, so subclasses see the value from the last HandleInput.
-			hasJoyP = input2.HasControlPad;
+			hasJoyP = input.HasControlPad;
 
 
-			ShowCtrl = input2.mTouch.supportsTouch;
+			ShowCtrl = input.mTouch.supportsTouch;
 
 
 			PlayerIndex playerIndex;
 
-			if (input2.HandleBackButton(ControllingPlayer, out playerIndex))
+			if (input.HandleBackButton(ControllingPlayer, out playerIndex))
 			{
 				OnCancel(playerIndex);
 			}
@@ -109,7 +109,7 @@ namespace platformHero
 
 			 
 
-			if (input2.IsMenuUp(ControllingPlayer))
+			if (input.IsMenuUp(ControllingPlayer))
 			{
 				// Move to the previous menu entry?
 				drawMenuOverlay = true;
@@ -131,7 +131,7 @@ namespace platformHero
 
 
 
-			if (input2.IsMenuDown(ControllingPlayer))
+			if (input.IsMenuDown(ControllingPlayer))
 			{
 				// Move to the next menu entry?
 				drawMenuOverlay = true;
@@ -148,7 +148,7 @@ namespace platformHero
 
 			// When nothing is selected, playerIndex holds whatever HandleBackButton wrote, and the
 			// tap loop below reuses it.
-			if (input2.IsMenuSelect(ControllingPlayer, out playerIndex))
+			if (input.IsMenuSelect(ControllingPlayer, out playerIndex))
 			{
 				OnSelectEntry(selectedEntry, playerIndex);
 			}
@@ -166,7 +166,7 @@ namespace platformHero
 				entry.Texture.Height);
 
 
-				foreach (GestureSample gesture in input2.Gestures)
+				foreach (GestureSample gesture in input.Gestures)
 				{
 					if (gesture.GestureType == GestureType.Tap)
 					{

@@ -108,12 +108,12 @@ namespace platformHero
             base.Update(gameTime, otherScreenHasFocus, false);
         }
 
-        public override void HandleInput(InputHelper input2)
+        public override void HandleInput(InputHelper input)
         {
-            base.HandleInput(input2);
+            base.HandleInput(input);
             PlayerIndex playerIndex;
 
-            if (input2.HandleBackButton(ControllingPlayer, out playerIndex))
+            if (input.HandleBackButton(ControllingPlayer, out playerIndex))
             {
 
                 OnCancel(playerIndex);
@@ -125,7 +125,7 @@ namespace platformHero
                 foreach (var menuEntry in MenuEntries)
                 {
                     Rectangle rect = new Rectangle((int)menuEntry.Position.X, (int)menuEntry.Position.Y, menuEntry.Texture.Width, menuEntry.Texture.Height);
-                    foreach (var item in input2.Gestures)
+                    foreach (var item in input.Gestures)
                     {
                         if (item.GestureType == GestureType.Tap)
                         {

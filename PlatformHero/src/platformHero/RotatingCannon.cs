@@ -16,7 +16,7 @@ namespace platformHero
 
 
 
-        #region Drawn by step 1.
+        #region Aiming
 
         /// <summary>
         /// Turns to face

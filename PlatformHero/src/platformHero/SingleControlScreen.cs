@@ -31,20 +31,20 @@ namespace platformHero
             base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
         }
 
-        public override void HandleInput(InputHelper input2)
+        public override void HandleInput(InputHelper input)
         {
-            base.HandleInput(input2);
+            base.HandleInput(input);
             PlayerIndex playerIndex;
 
             // The back button closes this screen, and the root control still receives input in
             // that same frame.
-            if (input2.IsNewButtonPress(Buttons.Back, null, out playerIndex))
+            if (input.IsNewButtonPress(Buttons.Back, null, out playerIndex))
             {
                 ExitScreen();
             }
 
           
-            RootControl.HandleInput(input2);
+            RootControl.HandleInput(input);
         }
     }
 }

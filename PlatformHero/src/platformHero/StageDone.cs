@@ -448,16 +448,16 @@ namespace platformHero
         /// <summary>
         /// Responds to user input, changing the selected entry.
         /// </summary>
-        public override void HandleInput(InputHelper input2)
+        public override void HandleInput(InputHelper input)
         {
             // Call the base's handle input method first
-            base.HandleInput(input2);
+            base.HandleInput(input);
 
             // Check for our back button
             PlayerIndex playerIndex;
 
             // The back button follows the same skip-then-leave rule as the next button.
-            if (input2.HandleBackButton(ControllingPlayer, out playerIndex))
+            if (input.HandleBackButton(ControllingPlayer, out playerIndex))
             {
                 saveAndExit();
             }
@@ -467,7 +467,7 @@ namespace platformHero
             if (ShowCtrl)
             {
                 // Process all touch gestures
-                foreach (GestureSample gesture in input2.Gestures)
+                foreach (GestureSample gesture in input.Gestures)
                 {
                     if (gesture.GestureType == GestureType.Tap)
                     {
@@ -489,22 +489,22 @@ namespace platformHero
         /// </summary>
         void UpdateStageTime()
         {
-            int stage = 0, startLevelIndex = 0;
+            int stage = 0, lastLevelIndex = 0;
 
             // The upper end of each range is the stage's last level. The loop below walks back 9
             // from it, so levelIndex 19 sums levels 10 to 19.
-            if (levelIndex >= 0 && levelIndex <= 9) { stage = 0; startLevelIndex = 9; }
-            if (levelIndex >= 10 && levelIndex <= 19) { stage = 1; startLevelIndex = 19; }
-            if (levelIndex >= 20 && levelIndex <= 29) { stage = 2; startLevelIndex = 29; }
-            if (levelIndex >= 30 && levelIndex <= 39) { stage = 3; startLevelIndex = 39; }
-            if (levelIndex >= 40 && levelIndex <= 49) { stage = 4; startLevelIndex = 49; }
-            if (levelIndex >= 50 && levelIndex <= 59) { stage = 5; startLevelIndex = 59; }
-            if (levelIndex >= 60 && levelIndex <= 69) { stage = 6; startLevelIndex = 69; }
-            if (levelIndex >= 70 && levelIndex <= 79) { stage = 7; startLevelIndex = 79; }
+            if (levelIndex >= 0 && levelIndex <= 9) { stage = 0; lastLevelIndex = 9; }
+            if (levelIndex >= 10 && levelIndex <= 19) { stage = 1; lastLevelIndex = 19; }
+            if (levelIndex >= 20 && levelIndex <= 29) { stage = 2; lastLevelIndex = 29; }
+            if (levelIndex >= 30 && levelIndex <= 39) { stage = 3; lastLevelIndex = 39; }
+            if (levelIndex >= 40 && levelIndex <= 49) { stage = 4; lastLevelIndex = 49; }
+            if (levelIndex >= 50 && levelIndex <= 59) { stage = 5; lastLevelIndex = 59; }
+            if (levelIndex >= 60 && levelIndex <= 69) { stage = 6; lastLevelIndex = 69; }
+            if (levelIndex >= 70 && levelIndex <= 79) { stage = 7; lastLevelIndex = 79; }
 
             TimeSpan StageTotalDt = TimeSpan.Zero;
 
-            for (int i = (startLevelIndex - 9); i <= startLevelIndex; i++)
+            for (int i = (lastLevelIndex - 9); i <= lastLevelIndex; i++)
             {
                 StageTotalDt += DataStore.GetlvlDt(i);
             }

@@ -223,11 +223,11 @@ namespace platformHero
         /// <summary>
         /// Handles user input.
         /// </summary>
-        public override void HandleInput(InputHelper input2)
+        public override void HandleInput(InputHelper input)
         {
             // Base input runs first, so the page control can update tracker.CurrentPage before the
             // page is read below.
-            base.HandleInput(input2);
+            base.HandleInput(input);
 
            
             PlayerIndex playerIndex;
@@ -240,7 +240,7 @@ namespace platformHero
                 // depends on tracker.CurrentPage, not on which panel's rectangle was hit.
                 foreach (var info in this.StageInfos)
                 {
-                    foreach (var gesture in input2.Gestures)
+                    foreach (var gesture in input.Gestures)
                     {
                         if (gesture.GestureType == GestureType.Tap)
                         {
@@ -539,7 +539,7 @@ namespace platformHero
             }
             // This is checked after the tap handling, so the hardware back button also works while
             // ShowCtrl is false.
-            if (input2.HandleBackButton(ControllingPlayer, out playerIndex))
+            if (input.HandleBackButton(ControllingPlayer, out playerIndex))
             {
                 ScreenManager.AddScreen(new MainMenuScreen(), PlayerIndex.One);
             }
@@ -547,7 +547,7 @@ namespace platformHero
             
                 // Menu select repeats the tap mapping for the current page, so the same page gives
                 // the same level index, LevelSelect and GameplayScreen choices either way.
-                if (input2.IsMenuSelect(ControllingPlayer, out playerIndex))
+                if (input.IsMenuSelect(ControllingPlayer, out playerIndex))
                 {
                     if (PageFlipControl.tracker.CurrentPage == 0)
                     {

@@ -18,11 +18,11 @@ namespace PRIROVEX.Animation
         Color Color;
         Rectangle[] Rectangles;
 
-        public Animator(AnimeSheet P, Vector2 Pos)
+        public Animator(AnimeSheet sheet, Vector2 position)
         {
-            anime = P;
+            anime = sheet;
             elapsedTime = 0f;
-            this.Position = Pos;
+            this.Position = position;
             Scale = 1f;
             Color = Color.White;
             Rectangles = new Rectangle[anime.Frames];

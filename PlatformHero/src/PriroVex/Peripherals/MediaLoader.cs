@@ -49,7 +49,7 @@ namespace PRIROVEX.Peripherals
 
         public static Texture2D LoadTextureStream(string loc)
         {
-            var texture = null as Texture2D;
+            Texture2D texture;
 
             // Reads Content\<loc>.png directly, so the file is not processed by the content
             // pipeline.
@@ -65,15 +65,15 @@ namespace PRIROVEX.Peripherals
 
             // First pass writes only RGB, multiplied by source alpha, with destination weight
             // zero. This premultiplies colour by alpha.
-            var data = new BlendState();
-            data.ColorWriteChannels = ColorWriteChannels.Red | ColorWriteChannels.Green | ColorWriteChannels.Blue;
-            data.AlphaDestinationBlend = Blend.Zero;
-            data.ColorDestinationBlend = Blend.Zero;
-            data.AlphaSourceBlend = Blend.SourceAlpha;
-            data.ColorSourceBlend = Blend.SourceAlpha;
+            var blendState = new BlendState();
+            blendState.ColorWriteChannels = ColorWriteChannels.Red | ColorWriteChannels.Green | ColorWriteChannels.Blue;
+            blendState.AlphaDestinationBlend = Blend.Zero;
+            blendState.ColorDestinationBlend = Blend.Zero;
+            blendState.AlphaSourceBlend = Blend.SourceAlpha;
+            blendState.ColorSourceBlend = Blend.SourceAlpha;
 
             var drawSb = new SpriteBatch(GraphicsDevice);
-            drawSb.Begin(SpriteSortMode.Immediate, data);
+            drawSb.Begin(SpriteSortMode.Immediate, blendState);
             drawSb.Draw(texture, texture.Bounds, Color.White);
             drawSb.End();
 

@@ -75,18 +75,18 @@ namespace PRIROVEX.Resoultion {
         
 
 
-            float wsnew = Width * s;
+            float ws = Width * s;
             // Example: a target of 800x480 on a 1920x1080 screen gives s = 2.25 and a scaled width
             // of 1800, so d = -120 and t = -60. A negative t means the image is narrower than the
             // screen and is offset right by 60 pixels.
-            float d = wsnew - targetResolution.Width;
+            float d = ws - targetResolution.Width;
             float t = d / 2;
 
             float vw = Width - (t / s * 2);
 
             // When the scaled width exceeds the screen, the excess is cropped equally on the left
             // and right by drawing at -t.
-            onscreenDestinationArea = new Rectangle((int)-t, 0, (int)wsnew, targetResolution.Height);
+            onscreenDestinationArea = new Rectangle((int)-t, 0, (int)ws, targetResolution.Height);
             TouchPortScaler.VirtualViewport = onscreenDestinationArea;
             TouchPortScaler.TouchLimitX = onscreenDestinationArea.X;
             TouchPortScaler.TouchLimitY = onscreenDestinationArea.Y;

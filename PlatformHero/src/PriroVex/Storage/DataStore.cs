@@ -1,4 +1,4 @@
-#region Namespace &amp; Using declarations
+#region Namespace & Using declarations
 
 using System;
 using System.Collections.Generic;
@@ -595,7 +595,7 @@ namespace PRIROVEX.Storage
         {
             // Round-trip "O" format keeps DateTimeKind and full precision, so ParseExact with
             // RoundtripKind in GetAdsPauseTime reads it back the same.
-            var iso = dt.ToString("O");
+            var iso = dt.ToString(FMT);
             save(K_pauseAds, iso);
         }
 
@@ -606,7 +606,7 @@ namespace PRIROVEX.Storage
             {
                 return DateTime.ParseExact(
                       dateString,
-                      "O",
+                      FMT,
                       CultureInfo.InvariantCulture,
                       DateTimeStyles.RoundtripKind);
             }
@@ -617,8 +617,7 @@ namespace PRIROVEX.Storage
 
         public static bool HasGiveEvaluation()
         {
-            var a = loadBoolean("GiveEvaluation");
-            return a == true;
+            return loadBoolean("GiveEvaluation");
         }
 
         public static void GiveEvaluation()
@@ -628,8 +627,7 @@ namespace PRIROVEX.Storage
 
         public static bool HasMailSend()
         {
-            var a = loadBoolean(K_KeyMailSended);
-            return a == true;
+            return loadBoolean(K_KeyMailSended);
         }
 
         public static void MailSend()
