@@ -125,13 +125,13 @@ namespace platformHero
 
             if (spawnTimer <= TimeSpan.FromSeconds(1.0) && spawnTimer > TimeSpan.Zero)
             {
-                RotationAngle += (float)elapsed * 2.0f;
+                RotationAngle += elapsed * 2.0f;
                 RotationAngle %= MathHelper.TwoPi;
             }
 
             if (spawnTimer <= TimeSpan.Zero)
             {
-                RotationAngle += (float)elapsed * 4.0f;
+                RotationAngle += elapsed * 4.0f;
                 RotationAngle %= MathHelper.TwoPi;
                 startTimer -= gameTime.ElapsedGameTime;
                 // Clamping to zero keeps this branch active every frame after the wind-up instead
@@ -150,7 +150,7 @@ namespace platformHero
                 {
                     // Velocity is a per-frame displacement, not units per second: 120 * 0.0167s is
                     // about 2 pixels per frame at 60 fps; direction's integer value sets the sign.
-                    velocity = new Vector2((int)direction * MoveSpeed * (float)elapsed, 0.0f);
+                    velocity = new Vector2((int)direction * MoveSpeed * elapsed, 0.0f);
                     position += velocity;
                 }
                 else velocity = new Vector2(0.0f, 0.0f);

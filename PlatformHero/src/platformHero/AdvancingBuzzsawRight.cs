@@ -128,13 +128,13 @@ namespace platformHero
 
             if (spawnTimer <= TimeSpan.FromSeconds(1.0) && spawnTimer > TimeSpan.Zero)
             {
-                RotationAngle -= (float)elapsed * 2.0f;
+                RotationAngle -= elapsed * 2.0f;
                 RotationAngle %= MathHelper.TwoPi;
             }
 
             if (spawnTimer <= TimeSpan.Zero)
             {
-                RotationAngle -= (float)elapsed * 4.0f;
+                RotationAngle -= elapsed * 4.0f;
                 RotationAngle %= MathHelper.TwoPi;
                 startTimer -= gameTime.ElapsedGameTime;
                 // Held at zero so the final branch keeps running each frame.
@@ -150,7 +150,7 @@ namespace platformHero
                 {
                     // Displacement per frame: about 2 pixels at 60 fps, its sign taken from the
                     // integer value of direction.
-                    velocity = new Vector2((int)direction * MoveSpeed * (float)elapsed, 0.0f);
+                    velocity = new Vector2((int)direction * MoveSpeed * elapsed, 0.0f);
                     position += velocity;
                 }
                 else velocity = new Vector2(0.0f, 0.0f);

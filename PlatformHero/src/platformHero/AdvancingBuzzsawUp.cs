@@ -118,13 +118,13 @@ namespace platformHero
 
             if (spawnTimer <= TimeSpan.FromSeconds(1.0) && spawnTimer > TimeSpan.Zero)
             {
-                RotationAngle += (float)elapsed * 2.0f;
+                RotationAngle += elapsed * 2.0f;
                 RotationAngle %= MathHelper.TwoPi;
             }
 
             if (spawnTimer <= TimeSpan.Zero)
             {
-                RotationAngle += (float)elapsed * 4.0f;
+                RotationAngle += elapsed * 4.0f;
                 RotationAngle %= MathHelper.TwoPi;
                 startTimer -= gameTime.ElapsedGameTime;
                 // Pinning spawnTimer at zero keeps the startTimer countdown and movement branch
@@ -143,7 +143,7 @@ namespace platformHero
                 {
                     // Moves along Y only; with MonoGame's Y-down screen space, the integer value
                     // of direction decides up or down.
-                    velocity = new Vector2(0, (int)direction * MoveSpeed * (float)elapsed);
+                    velocity = new Vector2(0, (int)direction * MoveSpeed * elapsed);
                     position += velocity;
                 }
                 else velocity = new Vector2(0.0f, 0.0f);

@@ -190,7 +190,7 @@ namespace platformHero
 
             // This is the tile at the leading edge in its current direction, stepped back one. The
             // checks below then look one tile further ahead.
-            var spikeTileY = (int)Math.Floor((float)(Position.Y + (texture.Height / 2.0f) * (int)direction) / Tile.Height) - (int)direction;
+            var spikeTileY = (int)Math.Floor((Position.Y + (texture.Height / 2.0f) * (int)direction) / Tile.Height) - (int)direction;
             var spikeTileX = (int)Math.Floor(Position.X / Tile.Width);
 
             // For each potentially colliding tile,

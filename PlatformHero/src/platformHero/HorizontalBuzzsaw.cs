@@ -135,7 +135,7 @@ namespace platformHero
 
             // This is the tile under the saw's leading edge, stepped back one, so the check below
             // looks one tile ahead in the direction of travel.
-            var changeDirectionTileX = (int)Math.Floor((float)(Position.X + (texture.Width / 2.0f) * (int)direction) / Tile.Width) - (int)direction;
+            var changeDirectionTileX = (int)Math.Floor((Position.X + (texture.Width / 2.0f) * (int)direction) / Tile.Width) - (int)direction;
             var changeDirectionTileY = (int)Math.Floor(Position.Y / Tile.Height);
 
             // While the pause runs the saw does not move; direction flips only on the frame the

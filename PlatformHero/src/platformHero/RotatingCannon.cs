@@ -36,13 +36,13 @@ namespace platformHero
                 y, x);
             // Wrapping the difference makes the cannon turn the short way round; a raw difference
             // of 3.5 rad wraps to about -2.78 rad.
-            float difference = WrapAngle(desiredAngle - (float)currentAngle);
+            float difference = WrapAngle(desiredAngle - currentAngle);
             // Caps the turn per frame; at 0.025 rad per update, a half turn (pi) takes about 126
             // updates.
             difference = MathHelper.Clamp(difference, -turnSpeed, turnSpeed);
             // Wrapped again so the stored angle stays within -pi..pi and never grows without
             // bound.
-            return WrapAngle((float)currentAngle + difference);
+            return WrapAngle(currentAngle + difference);
         }
 
         /// <summary>

@@ -117,7 +117,7 @@ namespace platformHero
 
 
             // Leading edge row in the current direction, then one row back toward the saw.
-            int topTile = (int)Math.Floor((float)(Position.Y + ((texture.Height / 2f)* ((int)direction)) ) / Tile.Height) - (int)direction;
+            int topTile = (int)Math.Floor((Position.Y + ((texture.Height / 2f)* ((int)direction)) ) / Tile.Height) - (int)direction;
             int tileX = (int)Math.Floor(Position.X / Tile.Width);
             // If there is wait time, count it down
             if (waitTime > 0)
